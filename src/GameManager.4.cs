@@ -155,7 +155,7 @@ public partial class GameManager : MonoBehaviour
 		}
 			
 		gui.DrawTexture(0, 0,960, 640,IMAGE_TYPE.TEX_MENU_BG);
-		if(gui.Button(5,5,61,59,IMAGE_TYPE.BTN_ABOUT_US_NORMAL,IMAGE_TYPE.BTN_ABOUT_US_ACTIVE,false,null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+		if(gui.Button(5,5,61,59,IMAGE_TYPE.BTN_ABOUT_US_NORMAL,IMAGE_TYPE.BTN_ABOUT_US_ACTIVE,false,null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{	
 			GameStates.SetCurrent_State_TO(GAME_STATE.ABOUT_US);
 		} 
@@ -198,7 +198,7 @@ public partial class GameManager : MonoBehaviour
 
 		//learning button
 		gui.DrawTexture(861, 125, 54, 22,IMAGE_TYPE.TEXT_LEARN_MENU);
-		if (gui.Button(847, 30, 77, 76, IMAGE_TYPE.BTN_HELP_NORMAL, IMAGE_TYPE.BTN_HELP_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+		if (gui.Button(847, 30, 77, 76, IMAGE_TYPE.BTN_HELP_NORMAL, IMAGE_TYPE.BTN_HELP_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{
             AdmobAdapter.Instance.ShowInterstitialAtLearn();
 			GameStates.SetCurrent_State_TO(GAME_STATE.HELP);
@@ -207,7 +207,7 @@ public partial class GameManager : MonoBehaviour
 		
 		//settings Button
 		gui.DrawTexture(849, settingsbtn, 80, 23 ,IMAGE_TYPE.TEXT_SETTINGS_MENU);
-		if (gui.Button(850, achivementobtn, 77, 76, IMAGE_TYPE.BTN_SETTINGS_NORMAL, IMAGE_TYPE.BTN_SETTINGS_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+		if (gui.Button(850, achivementobtn, 77, 76, IMAGE_TYPE.BTN_SETTINGS_NORMAL, IMAGE_TYPE.BTN_SETTINGS_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{
             AdmobAdapter.Instance.ShowInterstitialAtSettings();
 			GameStates.SetCurrent_State_TO(GAME_STATE.SETTINGS);
@@ -215,7 +215,7 @@ public partial class GameManager : MonoBehaviour
 		
 		//store button
 		gui.DrawTexture(864, learnposition, 48, 23,IMAGE_TYPE.TEXT_STORE_MENU);
-		if (gui.Button(847, storebtn, 77, 76, IMAGE_TYPE.BTN_STORE_NORMAL, IMAGE_TYPE.BTN_STORE_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+		if (gui.Button(847, storebtn, 77, 76, IMAGE_TYPE.BTN_STORE_NORMAL, IMAGE_TYPE.BTN_STORE_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{
             AdmobAdapter.Instance.ShowInterstitialAtStore();
 			GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
@@ -224,7 +224,7 @@ public partial class GameManager : MonoBehaviour
 		if(leadershowFlag == true)// Achievement Leaderboard button
 		{   //This is for Achievement button
 			gui.DrawTexture(844, 584, 92, 24,IMAGE_TYPE.TEXT_ACHIEVEMENTS_MENU);
-			if (gui.Button(850, 487, 77, 76, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL, IMAGE_TYPE.BTN_ACHIEVMENT_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+			if (gui.Button(850, 487, 77, 76, IMAGE_TYPE.BTN_ACHIEVMENT_NORMAL, IMAGE_TYPE.BTN_ACHIEVMENT_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 			{
 				if(!GameSocialAdapter.Instance.Authenicated)
 				{
@@ -239,7 +239,7 @@ public partial class GameManager : MonoBehaviour
 		    gui.DrawTexture(0, 640, 145, -128, IMAGE_TYPE.BG_LEADERBOARD_MENU);
 			// leaderboard button
 			gui.DrawTexture(30, 607, 80, 20,IMAGE_TYPE.TEXT_LEADERBOARD_MENU);
-			if (gui.Button(23, 527, 84, 85, IMAGE_TYPE.BTN_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_LEADERBOARD_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+			if (gui.Button(23, 527, 84, 85, IMAGE_TYPE.BTN_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_LEADERBOARD_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 			{
 				if(!GameSocialAdapter.Instance.Authenicated)
 				{
@@ -253,7 +253,7 @@ public partial class GameManager : MonoBehaviour
 		GUI.enabled = true;
 		
 		
-		if (gui.Button(104, 243, 370, 72, IMAGE_TYPE.BTN_QUICK_MATCH_NORMAL, IMAGE_TYPE.BTN_QUICK_MATCH_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+		if (gui.Button(104, 243, 370, 72, IMAGE_TYPE.BTN_QUICK_MATCH_NORMAL, IMAGE_TYPE.BTN_QUICK_MATCH_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{ 	// QuickMatch
 				isQuickMatch = true;
             AnalyticsCheck.Instance.LogEvent("MODE_SELECTION", "QUICK_MATCH", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty);
@@ -296,14 +296,14 @@ public partial class GameManager : MonoBehaviour
                     }
                 }
 		}
-		if (gui.Button(104, 405, 370,70, IMAGE_TYPE.BTN_FUN_N_EARN_NORMAL, IMAGE_TYPE.BTN_FUN_N_EARN_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+		if (gui.Button(104, 405, 370,70, IMAGE_TYPE.BTN_FUN_N_EARN_NORMAL, IMAGE_TYPE.BTN_FUN_N_EARN_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{	//FunMode
             isplaynearn = true;
             AdmobAdapter.Instance.DestroyMainMenu();
             AdmobAdapter.Instance.ShowInterstitialAtHitAndScoreSubMenu();
             GameStates.SetCurrent_State_TO(GAME_STATE.HIT_N_SCORE_SUB_MENU);
 		}
-        if (gui.Button(104, 326, 370, 69, IMAGE_TYPE.BTN_QUICKCHALLENGE_NORMAL, IMAGE_TYPE.BTN_QUICKCHALLENGE_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+        if (gui.Button(104, 326, 370, 69, IMAGE_TYPE.BTN_QUICKCHALLENGE_NORMAL, IMAGE_TYPE.BTN_QUICKCHALLENGE_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
         {	//QuickChallenge
             isQuickChallnege = true;
             AnalyticsCheck.Instance.LogEvent("MODE_SELECTION", "QUICK_CHALLENGE", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty);
@@ -344,7 +344,7 @@ public partial class GameManager : MonoBehaviour
                 GameStates.SetCurrent_State_TO(GAME_STATE.INSUFFICIENT_POPUP);
             }
         }
-        if (gui.Button(101, 164, 370, 70, IMAGE_TYPE.BTN_TOURNAMENT_NORMAL, IMAGE_TYPE.BTN_TOURNAMENT_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POPUP.NONE)
+        if (gui.Button(101, 164, 370, 70, IMAGE_TYPE.BTN_TOURNAMENT_NORMAL, IMAGE_TYPE.BTN_TOURNAMENT_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
         {	// Tournament
             isChampionsCup = true;
             AnalyticsCheck.Instance.LogEvent("MODE_SELECTION", "CHAMPIONS_CUP", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty);

@@ -24,7 +24,7 @@ public partial class GameManager : MonoBehaviour
 				//Player name for the player list
 				gui.Label(69, (n*82) + 370-256 , 250,75, OpponentTeam[n].Name, 22,((BatsManIndex == n || RunnerIndex == n) ? myOrangeColor : myGrayColor));
 			    //Batting Style RightHanded or Left Handed
-				gui.Label(612, (n*82) + 370-256 ,200,75,((OpponentTeam[n].batsManType==BATS_MAN_TYPE.Right)?"Right" : "Left"), 18,((BatsManIndex == n || RunnerIndex == n) ? myOrangeColor : myGrayColor));
+				gui.Label(612, (n*82) + 370-256 ,200,75,((OpponentTeam[n].batsManType==BATSMAN_TYPE.RH_BATSMAN)?"Right" : "Left"), 18,((BatsManIndex == n || RunnerIndex == n) ? myOrangeColor : myGrayColor));
 			    //Total Runs Scored
 				gui.Label(715, (n*82) + 370-256 ,200,75,""+OpponentTeam[n].BatsmanRuns, 18, ((BatsManIndex == n || RunnerIndex == n) ? myOrangeColor : myGrayColor));
 			    //Balls Played

@@ -75,6 +75,8 @@ public partial class GameManager : MonoBehaviour
     public const string dbName = "CRICKET";
     public const string collectionName = "GlobalLeaderBoard";
     public const int quick_coins = 0;
+    public const float _Width = 960f, _Height = 640f;
+    public const string k_None = "";
     public bool isLocationEnabled=false;
     public bool isTimedOut=false;
     public static int version;

@@ -5,8 +5,6 @@ using UnityEngine;
 
 public partial class InGamecontroller : MonoBehaviour
 {
-	public delegate void OnStateChanged();
-
 	public static event OnStateChanged InGamecontrollerOnStateChanged;
 
 	public void setOverDetails()

@@ -406,6 +406,48 @@ public partial class InGamecontroller : MonoBehaviour {
 
 		}
 	}
+
+	/// <summary>
+	/// Quick-challenge result, taken once on the decision screen before the coins are counted. The
+	/// objectives are checked a last time; the primary one (the target runs in time) wins the
+	/// round, and each objective met on a win is a star. The stars go to the round's counter and
+	/// are saved, and a win clears the way to the next round.
+	/// </summary>
+	public void checkForQuickChallenges()
+	{
+		if (GameManager.SharedInstance.LeagueSelectedNo == 1)
+			isChallengesAchieved_1 ();
+		if (GameManager.SharedInstance.LeagueSelectedNo == 2)
+			isChallengesAchieved_2 ();
+		GameManager.SharedInstance.isQuickChallengeWin = primaryObj;
+		CurrentStarCount = primaryObj ? 1 + (secondaryObj1 ? 1 : 0) + (secondaryObj2 ? 1 : 0) : 0;
+		switch(SwipeScrollableObjects2.currentSelectedOption)
+		{
+		case 0: SC1_First_StarCounter = CurrentStarCount; break;
+		case 1: SC1_Second_StarCounter = CurrentStarCount; break;
+		case 2: SC1_Third_StarCounter = CurrentStarCount; break;
+		case 3: SC1_Four_StarCounter = CurrentStarCount; break;
+		case 4: SC1_Five_StarCounter = CurrentStarCount; break;
+		case 5: SC1_Six_StarCounter = CurrentStarCount; break;
+		case 6: SC1_Seven_StarCounter = CurrentStarCount; break;
+		case 7: SC1_Eight_StarCounter = CurrentStarCount; break;
+		case 8: SC1_Nine_StarCounter = CurrentStarCount; break;
+		case 9: SC1_Ten_StarCounter = CurrentStarCount; break;
+		case 10: SC1_Eleven_StarCounter = CurrentStarCount; break;
+		case 11: SC1_Tweleve_StarCounter = CurrentStarCount; break;
+		case 12: SC1_Thirteen_StarCounter = CurrentStarCount; break;
+		case 13: SC1_Fourteen_StarCounter = CurrentStarCount; break;
+		case 14: SC1_Fifteen_StarCounter = CurrentStarCount; break;
+		}
+		Load_Star_For_Subchallenges ();
+		if (primaryObj && SwipeScrollableObjects2.currentSelectedOption < 14)
+		{
+			if (GameManager.SharedInstance.LeagueSelectedNo == 1)
+				SubChallenges_Unlock.SharedInstance.UnLock ((SUBCHALLENGE_ONE)(SwipeScrollableObjects2.currentSelectedOption + 1));
+			if (GameManager.SharedInstance.LeagueSelectedNo == 2)
+				SubChallenges_Unlock.SharedInstance.UnLock_Second ((SUBCHALLENGE_TWO)(SwipeScrollableObjects2.currentSelectedOption + 1));
+		}
+	}
 	
 	/// <summary>
 	/// Immediate-mode HUD, drawn every frame from UpdateState while isDisplayHud is set.

@@ -751,5 +751,23 @@ namespace UnityEngine
         /// no edit to this line.
         /// </summary>
         TEXT_STORE_MENU,
+
+        /// <summary>
+        /// Quick match ground pictures and their captions, stepped by GroundIndex 0 to 2, and the
+        /// fun-mode tip pages, stepped by battingScreenCount 1 to 5 from TEX_TIPS1. Only the first
+        /// name of each run appears in the code; the others are numbered after it.
+        /// </summary>
+        TEX_BANGALORE,
+        TEX_BANGALORE_2,
+        TEX_BANGALORE_3,
+        TEX_BANGALORE_SELECT,
+        TEX_BANGALORE_SELECT_2,
+        TEX_BANGALORE_SELECT_3,
+        TEX_TIPS1,
+        TEX_TIPS2,
+        TEX_TIPS3,
+        TEX_TIPS4,
+        TEX_TIPS5,
+        TEX_TIPS6,
     }
 }

@@ -1,0 +1,22 @@
+/// <summary>
+/// Camera setups chosen by CameraManager.setCurrentCameraTypeTo. The order carries no meaning.
+/// </summary>
+public enum CAMERA_TYPES
+{
+    SHOW_ENTIRE_GROUND_VIEW,
+    TOSS_CAMERA,
+    BOWLER_RETURN_BACK,
+    SHOW_PITCH,
+    FOLLOW_BOWLER,
+    SMOOTH_LOOK_AT_BALL,
+    JUST_LOOK_AT_BALL,
+    SMOOTH_FOLLOW_BALL,
+    SWITCH_TO_NEAREST_STADIUM_CAMERA,
+    SHOW_UMPIRE_DECISION,
+    STEADY,
+    WK_STUMPING_CAMERA,
+    DISSAPOINTMENT_Camera,
+    EXIT_GROUND_CAMERA,
+    BATSMAN_ENTRING_GROUND_CAMERA,
+    SHOW_CHEERS_GIRLS,
+}

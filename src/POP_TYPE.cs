@@ -1,0 +1,28 @@
+/// <summary>
+/// Message popups. NONE is first because GameManager's popup field starts with the default value
+/// and the main menu buttons only work while it is NONE.
+/// </summary>
+public enum POP_TYPE
+{
+    NONE,
+    NONETWORK,
+    NOTACESSTOFB,
+    SERVERERROR,
+    WRONGSYSTEMDATE,
+    ALREADY_EXIST_USER,
+    PASSWORDMISMATCH,
+    USERNAMENULL,
+    PASSWORDNULL,
+    EMAILISINVALID,
+    USERNOTAUTHENTIATION,
+    USERNAMEALREADYEXIST,
+    GAMEEXIT,
+    PUSHMESSAGE,
+    ALREADYPLAYEDTODAYIPL,
+    ISSUEINFBCONNECTIVITY,
+    ISSUEWITHLOGINWITHSERVER,
+    FACEBOOKLOGIN,
+    GUESTLOGIN_FACEBOOKPOPUP,
+    LIVEMATCH_MESSAGE,
+    NOADSAVAILABLE,
+}

@@ -1,0 +1,22 @@
+/// <summary>
+/// The 15 rounds of quick challenge league 1. The value indexes GameManager.SubChallengeOneIcons
+/// ("01" to "15").
+/// </summary>
+public enum SUBCHALLENGE_ONE
+{
+    ROUND_01,
+    ROUND_02,
+    ROUND_03,
+    ROUND_04,
+    ROUND_05,
+    ROUND_06,
+    ROUND_07,
+    ROUND_08,
+    ROUND_09,
+    ROUND_10,
+    ROUND_11,
+    ROUND_12,
+    ROUND_13,
+    ROUND_14,
+    ROUND_15,
+}

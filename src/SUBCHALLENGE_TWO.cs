@@ -1,0 +1,22 @@
+/// <summary>
+/// The 15 rounds of quick challenge league 2. The value indexes GameManager.SubChallengeTwoIcons
+/// ("16" to "30").
+/// </summary>
+public enum SUBCHALLENGE_TWO
+{
+    ROUND_01,
+    ROUND_02,
+    ROUND_03,
+    ROUND_04,
+    ROUND_05,
+    ROUND_06,
+    ROUND_07,
+    ROUND_08,
+    ROUND_09,
+    ROUND_10,
+    ROUND_11,
+    ROUND_12,
+    ROUND_13,
+    ROUND_14,
+    ROUND_15,
+}

@@ -1,0 +1,46 @@
+// Stand-in of the billing service (UnityEngine.Purchasing: in-app purchases paid through the phone's store).
+// The store sells three coin packs and shows their prices. Every purchase is refused as unpaid; only a
+// test's own call, StoreService.PayNextPurchaseForTest(), makes the next purchase paid.
+// A purchase prints on stdout: PURCHASE <productId> <price> paid | PURCHASE <productId> <price> refused: unpaid
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Purchasing
+{
+	public static class StoreService
+	{
+		// What the store sells, with the price it shows.
+		static readonly Dictionary<string, string> prices = new Dictionary<string, string>
+		{
+			{ "coins_1000", "$0.99" },
+			{ "coins_5000", "$2.99" },
+			{ "coins_10000", "$4.99" },
+		};
+
+		static bool payNext;
+
+		// The price the store shows for a product.
+		public static string Price(string productId)
+		{
+			return prices[productId];
+		}
+
+		// The player is asked to pay for one product; the store answers at once with paid or failed.
+		public static void Purchase(string productId, Action<string> paid, Action<string> failed)
+		{
+			bool isPaid = payNext;
+			payNext = false;
+			Console.WriteLine("PURCHASE " + productId + " " + prices[productId] + (isPaid ? " paid" : " refused: unpaid"));
+			if (isPaid)
+				paid(productId);
+			else
+				failed(productId);
+		}
+
+		// For tests only: the next purchase is paid.
+		public static void PayNextPurchaseForTest()
+		{
+			payNext = true;
+		}
+	}
+}
