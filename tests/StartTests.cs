@@ -16,4 +16,40 @@ public class StartTests
 			Assert.Contains("TEX_SETTINGS", play.Screen);
 		}
 	}
+
+	[Fact]
+	public void TheTributeScreenGivesWayToTheMainMenuAndTheSecondStartKeepsTheSavedData()
+	{
+		using (Play play = new Play())
+		{
+			play.Do("wait 1");
+			Assert.Contains("TEX_TRIBUTE_BG", play.Screen);
+			play.Do("wait 5");
+			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
+			int coins = PlayerPrefs.GetInt("Initial_coin");
+			Assert.True(coins > 0);
+			Assert.Equal(1, PlayerPrefs.GetInt("UniqueSessionAnalytics"));
+
+			play.Restart();
+			play.Do("wait 6");
+			Assert.Equal(coins, PlayerPrefs.GetInt("Initial_coin"));
+			Assert.Equal(2, PlayerPrefs.GetInt("UniqueSessionAnalytics"));
+		}
+	}
+
+	[Fact]
+	public void TheBackKeyOnTheMainMenuAsksBeforeQuitting()
+	{
+		using (Play play = new Play())
+		{
+			play.Do("wait 6", "back");
+			Assert.Contains("TEX_QUIT_GAME_BG", play.Screen);
+			play.Do("click 496 449");
+			Assert.DoesNotContain("TEX_QUIT_GAME_BG", play.Screen);
+			Assert.False(Engine.QuitRequested);
+
+			play.Do("back", "click 496 379");
+			Assert.True(Engine.QuitRequested);
+		}
+	}
 }

@@ -167,6 +167,7 @@ namespace UnityEngine
 			Resources.PrefabFillers.Clear();
 			SceneManager.Reset();
 			Time.Reset();
+			Random.Reset();
 			Input.Reset();
 			IMGUI.MouseHeld = false;
 			IMGUI.DrawList = new List<DrawItem>();

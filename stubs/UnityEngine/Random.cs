@@ -5,6 +5,12 @@ namespace UnityEngine
 	{
 		static System.Random rng = new System.Random();
 
+		// Engine.Reset starts every test run on the same numbers.
+		internal static void Reset()
+		{
+			rng = new System.Random(0);
+		}
+
 		// max is excluded; Range(n, n) gives n.
 		public static int Range(int min, int max)
 		{
