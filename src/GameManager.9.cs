@@ -29,6 +29,7 @@ public partial class GameManager : MonoBehaviour
 			// The Bat0-Bat2 values are written to PlayerPrefs after Purchase_Items, so they hold
 			// whatever that call leaves.
 			Purchase_Items();
+			store_popup_success = !store_popup_insufficient_coins;
 			PlayerPrefs.SetString("Bat0", "" + Bat0);
 			PlayerPrefs.SetString("Bat1", "" + Bat1);
 			PlayerPrefs.SetString("Bat2", "" + Bat2);

@@ -152,7 +152,7 @@ public partial class InGamecontroller : MonoBehaviour {
 		// UnLock_Second must therefore be harmless to repeat.
 		if(GameManager.SharedInstance.QC_Total_Star_First == 45)
 		{
-			PlayerPrefs.SetInt( GameManager.SharedInstance.QuickChallengeIconsDetail[1],1);
+			PlayerPrefs.SetInt( GameManager.SharedInstance.QuickChallengeIconsDetail_Prefs[1],1);
 			SubChallenges_Unlock.SharedInstance.UnLock_Second(SUBCHALLENGE_TWO.ROUND_01);
 		}
 	

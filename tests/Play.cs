@@ -27,6 +27,8 @@ public class Play : IDisposable
 	public void Restart()
 	{
 		Engine.Reset();
+		// A new process starts with the game's statics fresh; this one is left set by a stadium still loading.
+		StadiumRotation.IS_STADIUM_LOADING = false;
 		Host.Boot();
 	}
 
