@@ -246,7 +246,7 @@ public partial class GameManager : MonoBehaviour
 					GameSocialAdapter.Instance.Login(true, true);
 				}
 				else{
-					GameSocialAdapter.Instance.ShowLeaderboardUI("LEADERBOARD_ID_PLACEHOLDER");
+					GameSocialAdapter.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
 				}	
 			}
 		}

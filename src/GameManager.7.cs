@@ -409,7 +409,7 @@ public partial class GameManager : MonoBehaviour
                     }
                     else
                     {
-                        GameSocialAdapter.Instance.ShowLeaderboardUI("LEADERBOARD_ID_PLACEHOLDER");
+                        GameSocialAdapter.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
                     }
 
                 }

@@ -1,6 +1,6 @@
 // Stand-in of the Flurry analytics plugin (namespace Analytics). The session start, the events and the
 // ended timed events are kept in Flurry.Logged and printed on stdout, one line each:
-//   FLURRY session | FLURRY event <name> | FLURRY event <name> <key>=<value>, ... | FLURRY end <name>
+//   FLURRY session <apiKey> | FLURRY event <name> | FLURRY event <name> <key>=<value>, ... | FLURRY end <name>
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -50,7 +50,7 @@ namespace Analytics
 
 		public void StartSession(string apiKey, string secondApiKey)
 		{
-			Log("session");
+			Log("session " + apiKey);
 		}
 
 		// Sets how much the plugin logs on the phone; nothing to change here.
