@@ -64,7 +64,9 @@ public static partial class Scenes
 
 		// Where the ball goes on its way (BallScript): the zone in front of the bat, the wide line,
 		// the ring the fielders wait outside of, the camera zones.
-		Zone("AccuracyZone", "AccuracyZone", null, 0, 23, 8, 10);
+		// The ball enters the zone before it pitches, even a bouncer (the computer batsman picks his
+		// shot then), and leaves it behind the batsman.
+		Zone("AccuracyZone", "AccuracyZone", null, 0, 9, 8, 38);
 		Zone("Wide", "Wide", null, 0, 28, 14, 2);
 		Zone("Fielder_DeadZone", "Fielder_DeadZone", null, 0, 0, 40, 80);
 		Zone("cameraDeadZone", "cameraDeadZone", null, 0, 10, 30, 50);
@@ -144,7 +146,10 @@ public static partial class Scenes
 		ball.tag = "Ball";
 		ball.transform.position = release.transform.position;
 		ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-		ball.AddComponent<Rigidbody>().isKinematic = true;
+		Rigidbody ballBody = ball.AddComponent<Rigidbody>();
+		ballBody.isKinematic = true;
+		// A ball hit along the ground comes to rest inside the boundary.
+		ballBody.drag = 2;
 		ball.AddComponent<Renderer>();
 		ball.AddComponent<TrailRenderer>();
 		ball.AddComponent<Collider>();
@@ -214,6 +219,9 @@ public static partial class Scenes
 		Wake(joystickObject);
 		Transform playerBatsman = Batsman("PlayerBatsman", joystick, creaseWK, creaseUmpire);
 		Transform opponentBatsman = Batsman("OpponentBatsman", joystick, creaseWK, creaseUmpire);
+		// The opponent's starts switched off: switching it on (ActivateBatsMen) is what makes
+		// BatsmanScript's OnEnable drop its cached SharedInstance, the player's.
+		opponentBatsman.gameObject.SetActive(false);
 
 		// The non-striker.
 		GameObject runnerObject = Asleep("Runner");
@@ -393,6 +401,26 @@ public static partial class Scenes
 		manager.PitchCameraPosition = new Vector3(-0.02f, 14.5f, 51.5f);
 		manager.PitchCameraAngles = new Vector3(11.53f, 180, 0);
 		Wake(main);
+	}
+
+	/// <summary>
+	/// The batting controls tutorial, a canvas of the engine's UI system: one button per control,
+	/// wired to TutorialCanvas.OnTutorialButtonCliked with GameManager.controlCount's value (0 swipe,
+	/// 1 the shot buttons, 2 the joystick).
+	/// </summary>
+	static void FillTutorial(GameObject prefab)
+	{
+		TutorialCanvas canvas = prefab.AddComponent<TutorialCanvas>();
+		string[] controls = { "SWIPE", "BUTTONS", "JOYSTICK" };
+		for (int i = 0; i < controls.Length; i++)
+		{
+			UnityEngine.UI.Button button = Make(controls[i], prefab).AddComponent<UnityEngine.UI.Button>();
+			button.rect = new Rect(150 + i * 230, 260, 200, 120);
+			button.text = controls[i];
+			button.target = canvas;
+			button.method = "OnTutorialButtonCliked";
+			button.argument = i;
+		}
 	}
 
 	/// <summary>

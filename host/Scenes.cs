@@ -45,7 +45,7 @@ public static partial class Scenes
 		Engine.RegisterPrefab("Toss/Toss - Player_Captain", prefab => Animated(prefab, "Toss - Player_Captain"));
 		Engine.RegisterPrefab("Toss/Toss -Opponent_Captain", prefab => Animated(prefab, "Toss -Opponent_Captain"));
 		// The batting controls tutorial: its TutorialCanvas takes the chosen control and removes it.
-		Engine.RegisterPrefab("Prefabs/Tutorial/PfTutorial", prefab => prefab.AddComponent<TutorialCanvas>());
+		Engine.RegisterPrefab("Prefabs/Tutorial/PfTutorial", FillTutorial);
 		Engine.RegisterPrefab(StumpsPrefab, FillStumps);
 		Engine.RegisterPrefab(SwipeParticlePrefab, prefab =>
 		{

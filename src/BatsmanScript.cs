@@ -1169,7 +1169,8 @@ public class BatsmanScript : MonoBehaviour
                 Runner.SharedInstance.setCurrentStateTo(BATSMAN_STATES.CANCEL_RUN);
                 break;
             case BATSMAN_STATES.SKIP_SHOT:
-                // SKIP_SHOT plays its clip at normal speed. Its tick only keeps the colliders off.
+                // SKIP_SHOT plays its clip at normal speed. Its tick keeps the colliders off and, in
+                // fun mode, takes guard when the clip ends.
                 animationShotSpeed = 1;
                 _currentState = new CurrentState(skipShot);
                 break;
@@ -1689,8 +1690,13 @@ public class BatsmanScript : MonoBehaviour
     }
     void skipShot()
     {
-        // Keeps every hit collider off while the leave clip plays.
+        // Keeps every hit collider off while the leave clip plays. In fun mode the batsman waits
+        // out this clip before each ball, then takes guard (IDLE_TAP) for the idle tick to start it.
         disableShotColliders();
+        if (GameManager.SharedInstance.isFunMode && !animation_Child.isPlaying)
+        {
+            setCurrentStateTo(BATSMAN_STATES.IDLE_TAP);
+        }
     }
     void run()
     {

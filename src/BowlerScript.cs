@@ -385,7 +385,13 @@ public class BowlerScript : MonoBehaviour
 
 	// bowler state 
     public void runCycle()
-    {}
+    {
+        // The run-up hands on to the delivery once the run cycle's clip has played.
+        if (!animation_Child.isPlaying)
+        {
+            setCurrentStateTo(BOWLER_STATES.THROWBALL);
+        }
+    }
 
     public delegate void CurrentState();
     public delegate void OnStateChaged(BOWLER_STATES prevState_, BOWLER_STATES currState_);

@@ -49,7 +49,8 @@ public class Fielder : MonoBehaviour
 
 	/// <summary>
 	/// Called for every new ball (InGamecontroller.spawnFielders): back to the fielding position,
-	/// facing the pitch, with nothing pending.
+	/// facing the pitch, with nothing pending. The bowler's own fielder hands back to the bowler,
+	/// who switched himself off when he became the fielder (BowlerScript FIELDER).
 	/// </summary>
 	public void StartFielder()
 	{
@@ -58,6 +59,11 @@ public class Fielder : MonoBehaviour
 			transform.position = IdlePosition;
 			// The pitch lies along z through the origin.
 			transform.rotation = Quaternion.LookRotation(new Vector3(-IdlePosition.x, 0, -IdlePosition.z));
+		}
+		else
+		{
+			gameObject.SetActive(false);
+			Bowler.gameObject.SetActive(true);
 		}
 		MoveBowlerTowardBall = false;
 		activate = false;
@@ -183,7 +189,9 @@ public class Fielder : MonoBehaviour
 
 	/// <summary>
 	/// The lob takes distance / 60 seconds, from a third of a second to one second, and rises an
-	/// eighth of its length. BallScript flies it while isBallThrownAtWeeketKeeper is set.
+	/// eighth of its length. BallScript flies it while isBallThrownAtWeeketKeeper is set. The ball
+	/// still counts as in a fielder's hand (until the next delivery), so the computer's batsmen do
+	/// not set off on another run while it is thrown in (InGamecontroller.readyToPlay).
 	/// </summary>
 	void throwToKeeper(BallScript ball)
 	{
@@ -191,7 +199,6 @@ public class Fielder : MonoBehaviour
 		play("THROW");
 		float distance = Vector3.Distance(ball.transform.position, ball.WicketKeeperGlovesPosition.position);
 		ball.setNearLobTrajectoryVariables(Mathf.Clamp(60f / distance, 1f, 3f) + 0.2f, distance / 8f);
-		ball.isBallInFielderHand = false;
 		ball.isBallThrownAtWeeketKeeper = true;
 	}
 

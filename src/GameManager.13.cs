@@ -568,6 +568,8 @@ public partial class GameManager : MonoBehaviour
                 {
                     this.TournamentLoseFlag = false;
                     this.resetTournament();
+                    GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
+                    Application.LoadLevel("MainMenu");
                 }
                 else
                 {

@@ -39,18 +39,21 @@ public enum INGAME_STATES
     BOWLER_CELEBRATION,
     BATSMAN_BOWLED_OUT,
     BATSMAN_CAUGTH_OUT,
-    PLAYER_SELECTION_PLAYING,
-    CREATE_BOWLER_AND_BATSMAN_ON_COMPUTERS,
     FUN_MODE,
     SHOT_HISTORY,
 
     /// <summary>
     /// Second names of the same steps: a fresh match starts with SET (the ground view), fun mode
     /// with SET_FUNMODE, a resumed match with SAVEDATA, and a fun-mode dismissal goes to BEGIN (the
-    /// fun-mode result). Aliases come last so that they shift no other value.
+    /// fun-mode result). When the computer's pick on a selection screen times out
+    /// (GameManager.StateDelay), the openers walk in (PLAYER_SELECTION_PLAYING, as the start
+    /// screen's Continue) or the next ball is set up (CREATE_BOWLER_AND_BATSMAN_ON_COMPUTERS, as
+    /// the other screens' Continue). Aliases come last so that they shift no other value.
     /// </summary>
     SET = SHOW_ENTIRE_GROUND_VIEW,
     SET_FUNMODE = SET_FUN_MODE,
     SAVEDATA = SAVEDATA_GAMEMODE,
     BEGIN = RESET_FUN_MODE,
+    PLAYER_SELECTION_PLAYING = BATSMAN_ENTERING_GROUND,
+    CREATE_BOWLER_AND_BATSMAN_ON_COMPUTERS = SHOW_PITCH,
 }

@@ -128,19 +128,24 @@ namespace UnityEngine
 		{
 			GameObject first = Named(a);
 			GameObject second = Named(b);
+			Collider firstCollider = ColliderOf(first);
+			Collider secondCollider = ColliderOf(second);
+			// Physics meets no switched-off collider.
+			if (firstCollider == null || secondCollider == null)
+				return;
 			switch (kind)
 			{
 			case "hit":
-				Tell(first, "OnTriggerEnter", ColliderOf(second));
-				Tell(second, "OnTriggerEnter", ColliderOf(first));
+				Tell(first, "OnTriggerEnter", secondCollider);
+				Tell(second, "OnTriggerEnter", firstCollider);
 				break;
 			case "leave":
-				Tell(first, "OnTriggerExit", ColliderOf(second));
-				Tell(second, "OnTriggerExit", ColliderOf(first));
+				Tell(first, "OnTriggerExit", secondCollider);
+				Tell(second, "OnTriggerExit", firstCollider);
 				break;
 			case "collide":
-				Tell(first, "OnCollisionEnter", new Collision { transform = second.transform });
-				Tell(second, "OnCollisionEnter", new Collision { transform = first.transform });
+				Tell(first, "OnCollisionEnter", new Collision { transform = secondCollider.transform });
+				Tell(second, "OnCollisionEnter", new Collision { transform = firstCollider.transform });
 				break;
 			default:
 				throw new ArgumentException("unknown contact kind \"" + kind + "\" (hit, leave or collide)");
@@ -259,7 +264,27 @@ namespace UnityEngine
 		static void Gui(GuiPass pass, Vector2 mouse, Vector2 drag)
 		{
 			IMGUI.BeginPass(pass, mouse, drag);
+			UiButtons(pass, mouse);
 			SendAll("OnGUI", true);
+		}
+
+		// The UI system's buttons, under the immediate-mode GUI: drawn in a repaint, and the first
+		// one under a tap that is let go is clicked.
+		static void UiButtons(GuiPass pass, Vector2 mouse)
+		{
+			foreach (Component c in components.ToArray())
+			{
+				UI.Button button = c as UI.Button;
+				if (button == null || button.destroyed || !button.enabled || !button.gameObject.activeState)
+					continue;
+				if (pass == GuiPass.Repaint)
+					IMGUI.DrawList.Add(new DrawItem { Kind = "button", Rect = button.rect, Text = button.text });
+				else if (pass == GuiPass.MouseUp && button.rect.Contains(mouse))
+				{
+					Call(button.target.GetType().GetMethod(button.method), button.target, new object[] { button.argument });
+					return;
+				}
+			}
 		}
 
 		// Start runs once, before the script's first Update; an IEnumerator Start is a coroutine.
@@ -681,13 +706,31 @@ namespace UnityEngine
 			return g;
 		}
 
-		// The object's collider, one of its children's, or a plain one attached now.
+		// The object's collider that is on, its own first, then its children's (of a bat with one
+		// collider per shot, the one switched on); a plain one attached now when it has none; null
+		// when all of them are off.
 		static Collider ColliderOf(GameObject g)
 		{
-			Collider collider = g.GetComponentInChildren<Collider>();
-			if (collider == null)
-				collider = g.AddComponent<Collider>();
-			return collider;
+			if (g.GetComponentInChildren<Collider>() == null)
+				return g.AddComponent<Collider>();
+			return LiveCollider(g);
+		}
+
+		static Collider LiveCollider(GameObject g)
+		{
+			foreach (Component c in g.components)
+			{
+				Collider collider = c as Collider;
+				if (collider != null && collider.enabled)
+					return collider;
+			}
+			foreach (Transform child in g.transform.children)
+			{
+				Collider found = child.gameObject.activeState ? LiveCollider(child.gameObject) : null;
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		static void Tell(GameObject g, string message, object argument)

@@ -1,4 +1,4 @@
-// Stand-in of the engine's physics. A Rigidbody moves by its velocity and gravity each frame;
+// Stand-in of the engine's physics. A Rigidbody moves by its velocity, gravity and drag each frame;
 // contacts are not computed (the host reports them through Engine.Contact). Raycasts test the
 // axis-aligned boxes of enabled colliders: the object's position plus and minus half its scale.
 using System;
@@ -17,6 +17,10 @@ namespace UnityEngine
 
 		// A kinematic body is moved only by the scripts.
 		public bool isKinematic { get; set; }
+
+		// The share of its speed a body loses in a second (set by the scene, as in the engine's
+		// inspector): what slows a ball rolling on the grass.
+		public float drag { get; set; }
 
 		// Nothing turns a body here, so there is nothing to freeze.
 		public bool freezeRotation { get; set; }
@@ -127,7 +131,7 @@ namespace UnityEngine
 				Rigidbody body = c as Rigidbody;
 				if (body == null || body.destroyed || body.isKinematic || !body.gameObject.activeState)
 					continue;
-				body.velocity = body.velocity + gravity * deltaTime;
+				body.velocity = (body.velocity + gravity * deltaTime) * Math.Max(0f, 1f - body.drag * deltaTime);
 				body.transform.position = body.transform.position + body.velocity * deltaTime;
 			}
 		}
