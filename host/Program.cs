@@ -56,7 +56,14 @@ public static class Host
 		case "hit":
 		case "leave":
 		case "collide":
-			Engine.Contact(words[0], words[1], words[2]);
+			try
+			{
+				Engine.Contact(words[0], words[1], words[2]);
+			}
+			catch (ArgumentException e)
+			{
+				output.WriteLine(e.Message);
+			}
 			break;
 		case "screen":
 			foreach (DrawItem item in Engine.DrawList)
