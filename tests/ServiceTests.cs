@@ -10,10 +10,11 @@ using Analytics;
 using CyvoTro.GooglePlayGameServices;
 using UnityEngine;
 using Xunit;
+using static MatchPlay;
 
 /// <summary>
 /// The services the game talks to, on their stand-ins: the analytics server and the offline store,
-/// Flurry, the ads and the sign-in service.
+/// Flurry, the ads and the sign-in service; then what a played quick match tells them.
 /// </summary>
 public class ServiceTests
 {
@@ -103,6 +104,22 @@ public class ServiceTests
 		return Regex.Matches(play.Output.ToString(), "^" + Regex.Escape(line) + "\r?$", RegexOptions.Multiline).Count;
 	}
 
+	// The events posted, each as "<event_name> <param1>".
+	static string[] Events(Server server)
+	{
+		return server.Posts.Where(p => p.StartsWith("/jet/analyticsapi/1.0/events?")).Select(p => Regex.Match(p, "event_name=([^&]*)&.*param1=([^&]*)&").Groups).Select(g => g[1] + " " + g[2]).ToArray();
+	}
+
+	// The player plays no shot and the ball comes on to the stumps: bowled; the next batsman comes in.
+	static void Bowled(Play play)
+	{
+		play.Do("click 870 600");
+		Pitch();
+		MatchPlay.Until(() => Ball.transform.position.z >= 29, 2);
+		Engine.Contact("collide", "Ball", "Stumps_Batsman(Clone)");
+		Next(play);
+	}
+
 	// Main menu -> fun and earn -> hit and score -> its two guide pop-ups -> the pitch -> pause -> main menu -> yes.
 	static void HitAndScoreThenQuitFromThePause(Play play)
 	{
@@ -142,8 +159,7 @@ public class ServiceTests
 			Assert.Contains("session_id=" + GameManager.SharedInstance.UniquesessionId + "&", session);
 			// Location is not allowed on the phone.
 			Assert.Contains("&country=NA&city=NA&", session);
-			string[] events = posts.Where(p => p.StartsWith("/jet/analyticsapi/1.0/events?")).Select(p => Regex.Match(p, "event_name=([^&]*)&.*param1=([^&]*)&").Groups).Select(g => g[1] + " " + g[2]).ToArray();
-			Assert.Equal(new[] { "GAMEINSTALL GAMEINSTALL", "GAMELAUNCH GAMELAUNCH", "MATCH_END SPIN_TO_WIN", "MATCH_START SPIN_TO_WIN", "MODE_SELECTION SPIN_TO_WIN" }, events.OrderBy(e => e));
+			Assert.Equal(new[] { "GAMEINSTALL GAMEINSTALL", "GAMELAUNCH GAMELAUNCH", "MATCH_END SPIN_TO_WIN", "MATCH_START SPIN_TO_WIN", "MODE_SELECTION SPIN_TO_WIN" }, Events(server).OrderBy(e => e));
 			Assert.Empty(Stored());
 		}
 	}
@@ -350,6 +366,46 @@ public class ServiceTests
 			Assert.DoesNotContain("SOCIAL progress", play.Output.ToString());
 			// The unlock is still saved on the phone.
 			Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.SERIAL_HITTER));
+		}
+	}
+
+	#endregion
+
+	#region A played match
+
+	[Fact]
+	public void APlayedQuickMatchReachesTheServicesAndItsResultVideoPays()
+	{
+		using (Server server = new Server())
+		using (Play play = new Play())
+		{
+			// Batting only: 27 to win in 18 balls.
+			QuickMatch(play, Batting);
+			play.Do("wait 2", "click 770 560");
+			Next(play);
+
+			// The interstitial comes at the second wicket, not at the first.
+			Bowled(play);
+			Assert.Equal(0, Count(play, "AD interstitial YOUR_AD_UNIT_ID_BATSMEN_EXIT_2_WICKETS shown"));
+			Bowled(play);
+			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_BATSMEN_EXIT_2_WICKETS shown"));
+			Assert.DoesNotContain("SOCIAL score", play.Output.ToString());
+
+			// Fours to the target: won, with 28 runs, which go on the leaderboard.
+			PlayOut(play, "4");
+			play.Do("wait 4");
+			Assert.Contains("YOU WON !", Labels());
+			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_BATSMEN_EXIT_2_WICKETS shown"));
+			Assert.Contains("SOCIAL score YOUR_LEADERBOARD_ID 28", play.Output.ToString());
+			Until(play, () => Events(server).Contains("MATCH_END QUICK_MATCH"));
+			Assert.Single(Events(server), "MATCH_START QUICK_MATCH");
+
+			// The result video: 100 coins, and its button is gone.
+			int coins = PlayerPrefs.GetInt("Initial_coin");
+			Press(play, "BTN_QUICKCHALLENGE_VIDEO_NORMAL");
+			Assert.Equal(1, Count(play, "AD rewarded YOUR_AD_UNIT_ID_REWARD_DOUBLER shown"));
+			Assert.Equal(coins + 100, PlayerPrefs.GetInt("Initial_coin"));
+			Assert.False(Shows("BTN_QUICKCHALLENGE_VIDEO_NORMAL"));
 		}
 	}
 

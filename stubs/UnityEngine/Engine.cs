@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -265,7 +266,22 @@ namespace UnityEngine
 		{
 			IMGUI.BeginPass(pass, mouse, drag);
 			UiButtons(pass, mouse);
-			SendAll("OnGUI", true);
+			// Each script's GUI has its own depth, 0 unless it sets one; a lower depth is drawn over a
+			// higher one, so the draw list puts the higher depths first.
+			List<int> depths = Enumerable.Repeat(0, IMGUI.DrawList.Count).ToList();
+			foreach (Component c in components.ToArray())
+			{
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb == null || !mb.isOn || mb.destroyed || !mb.started)
+					continue;
+				GUI.depth = 0;
+				Send(mb, "OnGUI");
+				while (depths.Count < IMGUI.DrawList.Count)
+					depths.Add(GUI.depth);
+			}
+			if (pass == GuiPass.Repaint)
+				IMGUI.DrawList = IMGUI.DrawList.Select((item, i) => new { item, depth = i < depths.Count ? depths[i] : 0 })
+					.OrderByDescending(drawn => drawn.depth).Select(drawn => drawn.item).ToList();
 		}
 
 		// The UI system's buttons, under the immediate-mode GUI: drawn in a repaint, and the first
