@@ -70,10 +70,10 @@ public class PauseSaveTests
 		Press(play, "BTN_YES_NORMAL");
 	}
 
-	// With the joystick: tap to play, then the loft button as the ball is let go.
+	// Tap to play, then the loft button before the ball is let go.
 	static void Loft(Play play)
 	{
-		play.Do("click 870 600", "wait 1.5");
+		play.Do("click 870 600", "wait 0.8");
 		Press(play, "BTN_LOFT_NORMAL");
 	}
 
@@ -203,7 +203,7 @@ public class PauseSaveTests
 	{
 		using (Play play = new Play())
 		{
-			ToPitch(play, "JOYSTICK");
+			ToPitch(play);
 			int coins = PlayerPrefs.GetInt("Initial_coin");
 			BuyPowerUps(play);
 			Assert.Equal(25, PlayerPrefs.GetInt("Total_PowerUp"));
@@ -224,7 +224,7 @@ public class PauseSaveTests
 	{
 		using (Play play = new Play())
 		{
-			ToPitch(play, "JOYSTICK");
+			ToPitch(play);
 			int coins = PlayerPrefs.GetInt("Initial_coin");
 			Loft(play);
 			Assert.Equal(coins - 50, PlayerPrefs.GetInt("Initial_coin"));
@@ -254,7 +254,7 @@ public class PauseSaveTests
 		{
 			Wallet(play, 60);
 			ToPitch(play, "JOYSTICK");
-			play.Do("click 870 600", "wait 1.5");
+			play.Do("click 870 600", "wait 0.8");
 			Assert.Contains("BTN_HUD_PLAY_SHOT_NORMAL", play.Screen);
 			Assert.DoesNotContain("BTN_LOFT_NORMAL", play.Screen);
 		}

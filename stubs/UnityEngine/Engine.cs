@@ -262,7 +262,14 @@ namespace UnityEngine
 			Input.current = new Touch[] { new Touch(touch.phase, new Vector2(touch.at.x, Screen.height - touch.at.y), new Vector2(touch.delta.x, -touch.delta.y), FrameSeconds) };
 		}
 
+		// As in the engine, a layout pass goes before each event's pass.
 		static void Gui(GuiPass pass, Vector2 mouse, Vector2 drag)
+		{
+			Pass(GuiPass.Layout, mouse, Vector2.zero);
+			Pass(pass, mouse, drag);
+		}
+
+		static void Pass(GuiPass pass, Vector2 mouse, Vector2 drag)
 		{
 			IMGUI.BeginPass(pass, mouse, drag);
 			UiButtons(pass, mouse);

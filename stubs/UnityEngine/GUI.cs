@@ -1,6 +1,6 @@
 // Stand-in of the engine's immediate-mode GUI (GUI, GUIStyle, GUIStyleState, GUIContent, GUIUtility,
-// GUISkin). OnGUI runs once per pass: a repaint pass each frame, and mouse-down, mouse-drag and
-// mouse-up passes for a touch. Nothing is drawn: a repaint pass keeps every texture, label, box and
+// GUISkin). OnGUI runs once per pass: a layout and a repaint pass each frame, and a layout and a
+// mouse-down, mouse-drag or mouse-up pass for a touch. Nothing is drawn: a repaint pass keeps every texture, label, box and
 // button in IMGUI.DrawList, with its rect in screen pixels after GUI.matrix and the groups. A button
 // returns true in the mouse-up pass when the touch went down and up inside its visible rect.
 using System;
@@ -9,7 +9,7 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-	internal enum GuiPass { Repaint, MouseDown, MouseDrag, MouseUp }
+	internal enum GuiPass { Layout, Repaint, MouseDown, MouseDrag, MouseUp }
 
 	// One thing a repaint pass drew. Kind is "texture", "label", "box" or "button"; Rect is in screen
 	// pixels (origin top-left); Text is the label text or the texture's name, "" for none.
