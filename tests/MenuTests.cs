@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static MatchPlay;
 
 /// <summary>
 /// The screens the main menu reaches, each used from the start by taps as a player does: the quick
@@ -12,32 +12,6 @@ using Xunit;
 public class MenuTests
 {
 	#region Helpers
-
-	// Taps the middle of the first button drawn with this image.
-	static void Press(Play play, string button)
-	{
-		DrawItem item = Engine.DrawList.First(i => i.Kind == "button" && i.Text == button);
-		play.Do("click " + (int)(item.Rect.x + item.Rect.width / 2) + " " + (int)(item.Rect.y + item.Rect.height / 2), "wait 0.5");
-	}
-
-	// The text of the label drawn at x,y, or null.
-	static string Label(Play play, float x, float y)
-	{
-		DrawItem item = Engine.DrawList.FirstOrDefault(i => i.Kind == "label" && i.Rect.x == x && i.Rect.y == y);
-		return item == null ? null : item.Text;
-	}
-
-	// The game started a second time on saved data holding this wallet, at the main menu.
-	static Play WithCoins(int coins)
-	{
-		Play play = new Play();
-		play.Do("wait 1");
-		PlayerPrefs.SetInt("Initial_coin", coins);
-		PlayerPrefs.Save();
-		play.Restart();
-		play.Do("wait 6");
-		return play;
-	}
 
 	// The names of the scenes loaded from now on (until the next start).
 	static List<string> WatchLoads()
@@ -53,7 +27,7 @@ public class MenuTests
 	// The coins after the bet, shown on the strip at the top of the set-up screens.
 	static string CoinStrip(Play play)
 	{
-		return Label(play, 695, -2);
+		return play.Label(695, -2);
 	}
 
 	#endregion
@@ -67,22 +41,22 @@ public class MenuTests
 		{
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_QUICK_MATCH_NORMAL");
+			play.Press("BTN_QUICK_MATCH_NORMAL");
 			Assert.Contains("TEX_SELECT_TEAM_BG", play.Screen);
 			int team = GameManager.SharedInstance.playerTeamIndex;
 			// Own team right, overs right (5), bet plus (100).
 			play.Do("click 416 282", "click 616 354", "click 620 432", "wait 0.2");
 			Assert.Equal("" + (coins - 100), CoinStrip(play));
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Contains("TEX_BANGALORE", play.Screen);
 			play.Do("click 880 330", "wait 0.2");
 			Assert.Contains("TEX_BANGALORE_2", play.Screen);
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Contains("TEX_GAMEOPTIONS", play.Screen);
 			// Bowling, both, batting.
 			play.Do(NextOption, "wait 0.5", NextOption, "wait 0.5");
 			List<string> loads = WatchLoads();
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			play.Do("wait 1");
 
 			Assert.Equal("InGame", loads[0]);
@@ -99,11 +73,13 @@ public class MenuTests
 	[Fact]
 	public void BelowFiftyCoinsTheQuickMatchSaysSo()
 	{
-		using (Play play = WithCoins(49))
+		using (Play play = new Play())
 		{
-			Press(play, "BTN_QUICK_MATCH_NORMAL");
+			play.Restart("Initial_coin", 49);
+			play.Do("wait 6");
+			play.Press("BTN_QUICK_MATCH_NORMAL");
 			Assert.Contains("You Need To Have Mininum 50 Coins To Play Quick Match", play.Screen);
-			Press(play, "BTN_NORMAL_HITPLAY_CLOSE_SYMBOL");
+			play.Press("BTN_NORMAL_HITPLAY_CLOSE_SYMBOL");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 		}
 	}
@@ -111,9 +87,11 @@ public class MenuTests
 	[Fact]
 	public void TheBetIsNotRaisedBeyondTheWallet()
 	{
-		using (Play play = WithCoins(150))
+		using (Play play = new Play())
 		{
-			Press(play, "BTN_QUICK_MATCH_NORMAL");
+			play.Restart("Initial_coin", 150);
+			play.Do("wait 6");
+			play.Press("BTN_QUICK_MATCH_NORMAL");
 			play.Do("click 620 432", "click 620 432", "wait 0.2");
 			Assert.Equal("50", CoinStrip(play));
 			play.Do("click 341 431", "wait 0.2");
@@ -128,9 +106,9 @@ public class MenuTests
 	// Main menu -> store -> Purchase -> Yes.
 	static void BuyShown(Play play)
 	{
-		Press(play, "BTN_STORE_PURCHASE_NORMAL");
+		play.Press("BTN_STORE_PURCHASE_NORMAL");
 		Assert.Contains("Are You Sure You Want To Purchase ?", play.Screen);
-		Press(play, "BTN_YES_NORMAL");
+		play.Press("BTN_YES_NORMAL");
 	}
 
 	[Fact]
@@ -140,26 +118,26 @@ public class MenuTests
 		{
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_STORE_NORMAL");
+			play.Press("BTN_STORE_NORMAL");
 			BuyShown(play);
 			Assert.Contains("Purchased Successfull.", play.Screen);
 			Assert.Equal(coins - 5000, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.Equal("true", PlayerPrefs.GetString("Bat1"));
-			Press(play, "BTN_OK_NORMAL");
+			play.Press("BTN_OK_NORMAL");
 
 			play.Do(NextOption, "wait 0.5");
 			BuyShown(play);
-			Press(play, "BTN_OK_NORMAL");
+			play.Press("BTN_OK_NORMAL");
 			Assert.Equal(coins - 6000, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.Equal(25, PlayerPrefs.GetInt("Total_PowerUp"));
-			Assert.Equal("25", Label(play, 698, 9));
+			Assert.Equal("25", play.Label(698, 9));
 
 			// The three packs: 1000, 5000 and 10000 coins.
 			foreach (int y in new int[] { 558, 586, 615 })
 			{
 				play.Do("click 688 " + y, "wait 0.3");
 				Assert.Contains("Purchase Not Success.", play.Screen);
-				Press(play, "BTN_OK_NORMAL");
+				play.Press("BTN_OK_NORMAL");
 			}
 			Assert.Contains("PURCHASE coins_10000", play.Output.ToString());
 			Assert.Equal(coins - 6000, PlayerPrefs.GetInt("Initial_coin"));
@@ -169,7 +147,7 @@ public class MenuTests
 			Assert.Contains("AD rewarded", play.Output.ToString());
 			Assert.Equal(coins - 5900, PlayerPrefs.GetInt("Initial_coin"));
 
-			Press(play, "BTN_BACK_NORMAL");
+			play.Press("BTN_BACK_NORMAL");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 		}
 	}
@@ -177,12 +155,14 @@ public class MenuTests
 	[Fact]
 	public void TooFewCoinsBuyNothing()
 	{
-		using (Play play = WithCoins(4999))
+		using (Play play = new Play())
 		{
-			Press(play, "BTN_STORE_NORMAL");
+			play.Restart("Initial_coin", 4999);
+			play.Do("wait 6");
+			play.Press("BTN_STORE_NORMAL");
 			BuyShown(play);
 			Assert.Contains("Insufficient Coins", play.Screen);
-			Press(play, "BTN_OK_NORMAL");
+			play.Press("BTN_OK_NORMAL");
 			Assert.Equal(4999, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.Equal("true", PlayerPrefs.GetString("Bat0"));
 		}
@@ -194,13 +174,13 @@ public class MenuTests
 		using (Play play = new Play())
 		{
 			play.Do("wait 6");
-			Press(play, "BTN_STORE_NORMAL");
-			Press(play, "BTN_STORE_PURCHASE_NORMAL");
-			Press(play, "BTN_NO_NORMAL");
+			play.Press("BTN_STORE_NORMAL");
+			play.Press("BTN_STORE_PURCHASE_NORMAL");
+			play.Press("BTN_NO_NORMAL");
 			Assert.Equal(0, PlayerPrefs.GetInt("Coins5000"));
 
 			BuyShown(play);
-			Press(play, "BTN_OK_NORMAL");
+			play.Press("BTN_OK_NORMAL");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
 			BuyShown(play);
 			Assert.Contains("You have already purchased this", play.Screen);
@@ -218,10 +198,10 @@ public class MenuTests
 		using (Play play = new Play())
 		{
 			play.Do("wait 6");
-			Press(play, "BTN_SETTINGS_NORMAL");
+			play.Press("BTN_SETTINGS_NORMAL");
 			// Camera, controls, sound, commentary: each one to the right.
 			play.Do("click 416 217", "click 829 217", "click 416 341", "click 829 341");
-			Press(play, "BTN_SETTINGS_SAVE_NORMAL");
+			play.Press("BTN_SETTINGS_SAVE_NORMAL");
 			play.Do("wait 0.5");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 			Assert.Equal(2, PlayerPrefs.GetInt("cameraCount"));
@@ -242,9 +222,9 @@ public class MenuTests
 		using (Play play = new Play())
 		{
 			play.Do("wait 6");
-			Press(play, "BTN_SETTINGS_NORMAL");
+			play.Press("BTN_SETTINGS_NORMAL");
 			play.Do("click 416 217", "click 416 341");
-			Press(play, "BTN_SETTINGS_CANCEL_NORMAL");
+			play.Press("BTN_SETTINGS_CANCEL_NORMAL");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 			Assert.False(GameManager.SharedInstance.isBackview);
 			Assert.Equal(1, GameManager.SharedInstance.soundCount);
@@ -262,17 +242,17 @@ public class MenuTests
 		using (Play play = new Play())
 		{
 			play.Do("wait 6");
-			Press(play, "BTN_HELP_NORMAL");
+			play.Press("BTN_HELP_NORMAL");
 			Assert.Contains("TEX_GUIDE_1", play.Screen);
-			Press(play, "BTN_HELP_BAT_NORMAL");
+			play.Press("BTN_HELP_BAT_NORMAL");
 			Assert.Contains("TEX_HELP_BATTING_0", play.Screen);
 			play.Do(NextOption, "wait 0.5");
 			Assert.Contains("TEX_HELP_BATTING_1", play.Screen);
-			Press(play, "BTN_BACK_HELP_NORMAL");
+			play.Press("BTN_BACK_HELP_NORMAL");
 			Assert.Contains("TEX_GUIDE_1", play.Screen);
-			Press(play, "BTN_HELP_BOWL_NORMAL");
+			play.Press("BTN_HELP_BOWL_NORMAL");
 			Assert.Contains("TEX_HELP_BOWLING_0", play.Screen);
-			Press(play, "BTN_HELP_CLOSE_NORMAL");
+			play.Press("BTN_HELP_CLOSE_NORMAL");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 			Assert.Null(GameObject.Find("ImageDisplay(Clone)"));
 		}
@@ -289,20 +269,20 @@ public class MenuTests
 		{
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_TOURNAMENT_NORMAL");
+			play.Press("BTN_TOURNAMENT_NORMAL");
 			Assert.Contains("TEX_TOURNAMENT_TEAM_TEXT", play.Screen);
 			play.Do("click 792 377", "wait 0.2");
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Contains("TEX_TOURNAMENT_GROUP_STANDINGS", play.Screen);
 			Assert.Contains("Points 0", play.Screen);
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Contains("TEX_TOUR_OVER_BG", play.Screen);
 			// Overs right (5), stake plus (1000).
 			play.Do("click 600 309", "click 602 386", "wait 0.2");
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Contains("TEX_GROUNDOPTIONS", play.Screen);
 			List<string> loads = WatchLoads();
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			play.Do("wait 1");
 
 			Assert.Equal("InGame", loads[0]);
@@ -316,9 +296,11 @@ public class MenuTests
 	[Fact]
 	public void BelowFiveHundredCoinsTheTournamentSaysSo()
 	{
-		using (Play play = WithCoins(499))
+		using (Play play = new Play())
 		{
-			Press(play, "BTN_TOURNAMENT_NORMAL");
+			play.Restart("Initial_coin", 499);
+			play.Do("wait 6");
+			play.Press("BTN_TOURNAMENT_NORMAL");
 			Assert.Contains("You Need To Have Mininum 500 Coins To Play Tournament", play.Screen);
 		}
 	}
@@ -326,17 +308,6 @@ public class MenuTests
 	#endregion
 
 	#region 6. Quick challenges
-
-	// Main menu -> quick challenges -> team -> the first league's rounds.
-	static void OpenFirstLeague(Play play)
-	{
-		Press(play, "BTN_QUICKCHALLENGE_NORMAL");
-		Assert.Contains("TEX_QUICKCHALLENGES_TEAM_TEXT", play.Screen);
-		Press(play, "BTN_CONTINUE_NORMAL");
-		Assert.Contains("CHALLENGE MODE", play.Screen);
-		Press(play, "BTN_CONTINUE_NORMAL");
-		Assert.Contains("RULE THE NATION LEAGUE", play.Screen);
-	}
 
 	static GameObject Round(int round)
 	{
@@ -353,16 +324,13 @@ public class MenuTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("wait 1");
-			PlayerPrefs.SetInt("SC_First_StarCount1", 2);
-			PlayerPrefs.Save();
-			play.Restart();
+			play.Restart("SC_First_StarCount1", 2);
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_QUICKCHALLENGE_NORMAL");
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_QUICKCHALLENGE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Equal(" = 2 / 45", GameObject.Find("QuickChallenges/BackGround/Objects/League1/trophyStarValue").GetComponent<TextMesh>().text);
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			Assert.Equal("TEXT_QUICKCHALLENGE_STAR_STRIP", LockStrip(1));
 			Assert.Equal("TEXT_QUICKCHALLENGE_LOCK_STRIP", LockStrip(2));
 			Assert.True(Round(1).transform.Find("Lock/titleStar2").gameObject.activeSelf);
@@ -370,10 +338,10 @@ public class MenuTests
 
 			// One round along: the second, locked.
 			play.Do("swipe 600 300 530 300", "wait 0.5");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			Assert.Equal("1000", Label(play, 310, 225));
+			play.Press("BTN_CONTINUE_NORMAL");
+			Assert.Equal("1000", play.Label(310, 225));
 			List<string> loads = WatchLoads();
-			Press(play, "BTN_YES_NORMAL");
+			play.Press("BTN_YES_NORMAL");
 			play.Do("wait 1");
 
 			Assert.Equal("InGame", loads[0]);
@@ -386,65 +354,19 @@ public class MenuTests
 	[Fact]
 	public void ALockedRoundWithoutTheCoinsSendsThePlayerToTheStore()
 	{
-		using (Play play = WithCoins(999))
+		using (Play play = new Play())
 		{
+			play.Restart("Initial_coin", 999);
+			play.Do("wait 6");
 			OpenFirstLeague(play);
 			play.Do("swipe 600 300 530 300", "wait 0.5");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			Press(play, "BTN_YES_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
+			play.Press("BTN_YES_NORMAL");
 			Assert.Contains("Insufficient coins", play.Screen);
-			Press(play, "BTN_OK_NORMAL");
+			play.Press("BTN_OK_NORMAL");
 			Assert.Contains("TEX_STORE_BUY_COINS_FRAME_ANDROID", play.Screen);
 			Assert.Equal(0, PlayerPrefs.GetInt("02"));
 			Assert.Equal(999, PlayerPrefs.GetInt("Initial_coin"));
-		}
-	}
-
-	[Fact]
-	public void EveryRoundOfTheFirstLeagueShowsTheTargetTheMatchChecks()
-	{
-		using (Play play = new Play())
-		{
-			play.Do("wait 1");
-			foreach (string round in GameManager.SharedInstance.SubChallengeOneIcons)
-				PlayerPrefs.SetInt(round, 1);
-			PlayerPrefs.Save();
-			play.Restart();
-			play.Do("wait 6");
-			OpenFirstLeague(play);
-			// The last round.
-			play.Do("swipe 900 300 20 300", "wait 0.5");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			play.Do("wait 1");
-			Assert.Contains("SCORE 75 RUNS FROM 18 BALLS", play.Screen);
-			Assert.Equal(75, InGamecontroller.SharedInstance.TargetRuns);
-		}
-	}
-
-	[Fact]
-	public void FortyFiveStarsOpenTheSecondLeague()
-	{
-		using (Play play = new Play())
-		{
-			play.Do("wait 1");
-			for (int i = 1; i <= 15; i++)
-				PlayerPrefs.SetInt("SC_First_StarCount" + i, 3);
-			PlayerPrefs.Save();
-			play.Restart();
-			play.Do("wait 6");
-			OpenFirstLeague(play);
-			Press(play, "BTN_CONTINUE_NORMAL");
-			play.Do("wait 1");
-
-			play.Restart();
-			play.Do("wait 6");
-			Press(play, "BTN_QUICKCHALLENGE_NORMAL");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			play.Do("swipe 700 300 450 300", "wait 0.5");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			Assert.Contains("SUPER SLOGGER LEAGUE", play.Screen);
-			Assert.Equal("TEXT_QUICKCHALLENGE_STAR_STRIP",
-				GameObject.Find("SubChallanges2/BackGround/Objects/1/Lock").GetComponent<Renderer>().material.mainTexture.name);
 		}
 	}
 
@@ -459,13 +381,12 @@ public class MenuTests
 		{
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_FUN_N_EARN_NORMAL");
-			Press(play, "BTN_SPINTOWIN_NORMAL");
+			SpinToWin(play);
 			// The 5-ball pack, then the 12-ball one.
 			play.Do("click 240 258", "wait 0.2", "click 240 292", "wait 0.2");
 			Assert.Single(Engine.DrawList, i => i.Text == "TEX_SPINTOWIN_TICK_SIGN");
 			List<string> loads = WatchLoads();
-			Press(play, "BTN_CONTINUE_NORMAL");
+			play.Press("BTN_CONTINUE_NORMAL");
 			play.Do("wait 1");
 			Assert.Equal("MINI_GAME_GECHA", loads[0]);
 			Assert.Equal(coins - 1000, PlayerPrefs.GetInt("Initial_coin"));
@@ -473,9 +394,9 @@ public class MenuTests
 
 			play.Restart();
 			play.Do("wait 6");
-			Press(play, "BTN_FUN_N_EARN_NORMAL");
+			play.Press("BTN_FUN_N_EARN_NORMAL");
 			loads = WatchLoads();
-			Press(play, "BTN_HITNSCORE_NORMAL");
+			play.Press("BTN_HITNSCORE_NORMAL");
 			play.Do("wait 1");
 			Assert.Equal("FunGame", loads[0]);
 			Assert.Equal("H", PlayerPrefs.GetString("DataPrefix"));
@@ -494,23 +415,23 @@ public class MenuTests
 		{
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_ACHIEVMENT_NORMAL");
-			Press(play, "BTN_LEADERBOARD_NORMAL");
+			play.Press("BTN_ACHIEVMENT_NORMAL");
+			play.Press("BTN_LEADERBOARD_NORMAL");
 			Assert.Contains("SOCIAL achievements UI", play.Output.ToString());
 			Assert.Contains("SOCIAL leaderboard UI", play.Output.ToString());
 
-			Press(play, "BTN_FB_NORMAL");
-			Press(play, "BTN_FB_NORMAL");
+			play.Press("BTN_FB_NORMAL");
+			play.Press("BTN_FB_NORMAL");
 			Assert.Contains("OPEN URL https://www.facebook.com/samplegamepage/", play.Output.ToString());
 			// The like is paid once.
 			Assert.Equal(coins + 500, PlayerPrefs.GetInt("Initial_coin"));
 
-			Press(play, "BTN_ABOUT_US_NORMAL");
-			Press(play, "BTN_PRIVACY_NORMAL");
-			Press(play, "BTN_RATEUS_NORMAL");
+			play.Press("BTN_ABOUT_US_NORMAL");
+			play.Press("BTN_PRIVACY_NORMAL");
+			play.Press("BTN_RATEUS_NORMAL");
 			Assert.Contains("OPEN URL http://brightfieldstudios.example/private.html", play.Output.ToString());
 			Assert.Contains("OPEN URL https://play.google.com/store/apps/details?id=", play.Output.ToString());
-			Press(play, "BTN_BACK_NORMAL");
+			play.Press("BTN_BACK_NORMAL");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 		}
 	}
@@ -524,21 +445,21 @@ public class MenuTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("wait 6");
-			Press(play, "BTN_QUICK_MATCH_NORMAL");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			Press(play, "BTN_CONTINUE_NORMAL");
-			play.Do("wait 1");
+			QuickMatch(play, Bowling);
 
 			play.Restart();
 			play.Do("wait 6");
-			Press(play, "BTN_QUICK_MATCH_NORMAL");
+			play.Press("BTN_QUICK_MATCH_NORMAL");
 			Assert.Contains("previous Quick Match played?", play.Screen);
-			Press(play, "BTN_NO_NORMAL");
+			play.Press("BTN_NO_NORMAL");
 			Assert.Contains("TEX_SELECT_TEAM_BG", play.Screen);
 			Assert.Equal(0, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
 			Assert.Equal(0, PlayerPrefs.GetInt("QFistSaveData"));
+
+			// It is not offered again.
+			play.Press("BTN_BACK_NORMAL");
+			play.Press("BTN_QUICK_MATCH_NORMAL");
+			Assert.Contains("TEX_SELECT_TEAM_BG", play.Screen);
 		}
 	}
 

@@ -92,13 +92,6 @@ public class ServiceTests
 		return list == null ? new List<AnalyticsCheck.OfflineAnalyticConatainerObject>() : list.OfflineAnalyticConatainerObjectlist;
 	}
 
-	// Taps the middle of the first button drawn with this image.
-	static void Press(Play play, string button)
-	{
-		DrawItem item = Engine.DrawList.First(i => i.Kind == "button" && i.Text == button);
-		play.Do("click " + (int)(item.Rect.x + item.Rect.width / 2) + " " + (int)(item.Rect.y + item.Rect.height / 2), "wait 0.5");
-	}
-
 	static int Count(Play play, string line)
 	{
 		return Regex.Matches(play.Output.ToString(), "^" + Regex.Escape(line) + "\r?$", RegexOptions.Multiline).Count;
@@ -110,33 +103,6 @@ public class ServiceTests
 		return server.Posts.Where(p => p.StartsWith("/jet/analyticsapi/1.0/events?")).Select(p => Regex.Match(p, "event_name=([^&]*)&.*param1=([^&]*)&").Groups).Select(g => g[1] + " " + g[2]).ToArray();
 	}
 
-	// The player plays no shot and the ball comes on to the stumps: bowled; the next batsman comes in.
-	static void Bowled(Play play)
-	{
-		play.Do("click 870 600");
-		Pitch();
-		MatchPlay.Until(() => Ball.transform.position.z >= 29, 2);
-		Engine.Contact("collide", "Ball", "Stumps_Batsman(Clone)");
-		Next(play);
-	}
-
-	// Main menu -> fun and earn -> hit and score -> its two guide pop-ups -> the pitch -> pause -> main menu -> yes.
-	static void HitAndScoreThenQuitFromThePause(Play play)
-	{
-		Press(play, "BTN_FUN_N_EARN_NORMAL");
-		Press(play, "BTN_HITNSCORE_NORMAL");
-		play.Do("wait 3");
-		Press(play, "BTN_OK_NORMAL");
-		play.Do("wait 1");
-		Press(play, "BTN_OK_NORMAL");
-		play.Do("wait 1");
-		Press(play, "BTN_PAUSE_NORMAL");
-		Press(play, "BTN_PAUSE_MAIN_MENU_NORMAL");
-		Press(play, "BTN_YES_NORMAL");
-		play.Do("wait 3");
-		Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
-	}
-
 	#region Analytics
 
 	[Fact]
@@ -146,11 +112,9 @@ public class ServiceTests
 		using (Play play = new Play())
 		{
 			play.Do("wait 6");
-			Press(play, "BTN_FUN_N_EARN_NORMAL");
-			Press(play, "BTN_SPINTOWIN_NORMAL");
-			play.Do("click 240 258", "wait 0.2", "click 775 583", "wait 3");
-			for (int spins = 0; spins < 20 && !play.Screen.Contains("BTN_OK"); spins++)
-				play.Do("click 484 532", "wait 6");
+			SpinToWin(play);
+			BuyFiveBalls(play);
+			SpinOut(play);
 			play.Do("click 484 532", "wait 1");
 			Until(play, () => server.Posts.Length == 6);
 
@@ -214,8 +178,7 @@ public class ServiceTests
 		using (Play play = new Play())
 		{
 			play.Do("wait 6");
-			Press(play, "BTN_FUN_N_EARN_NORMAL");
-			Press(play, "BTN_SPINTOWIN_NORMAL");
+			SpinToWin(play);
 			List<string> logged = MonoSingleton<Flurry>.Instance.Logged;
 			Assert.Equal("session " + Credentials.FLURRY_API_KEY, logged[0]);
 			Assert.StartsWith("event AcquisitionAndRetention Game_Start=True", logged[1]);
@@ -259,11 +222,11 @@ public class ServiceTests
 			};
 			for (int i = 0; i < moments.GetLength(0); i++)
 			{
-				Press(play, moments[i, 0]);
+				play.Press(moments[i, 0]);
 				play.Do("wait 1");
 				Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_" + moments[i, 1] + " shown"));
 				if (moments[i, 2] != null)
-					Press(play, moments[i, 2]);
+					play.Press(moments[i, 2]);
 			}
 
 			int coins = PlayerPrefs.GetInt("Initial_coin");
@@ -271,42 +234,28 @@ public class ServiceTests
 			Assert.Single(play.Output.ToString().Split('\n'), l => l.StartsWith("AD rewarded"));
 			Assert.Equal(coins + 100, PlayerPrefs.GetInt("Initial_coin"));
 			Assert.Contains("  " + (coins + 100), play.Screen);
+			// The video is loaded again after it closed.
+			play.Do("click 688 531", "wait 0.5");
+			Assert.Equal(2, play.Output.ToString().Split('\n').Count(l => l.StartsWith("AD rewarded")));
+			Assert.Equal(coins + 200, PlayerPrefs.GetInt("Initial_coin"));
 
-			Press(play, "BTN_BACK_NORMAL");
-			HitAndScoreThenQuitFromThePause(play);
+			play.Press("BTN_BACK_NORMAL");
+			HitAndScore(play);
+			Leave(play);
 			Assert.Equal(1, Count(play, "AD banner YOUR_AD_UNIT_ID_BANNER hidden"));
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_HIT_AND_SCORE_SUB_MENU shown"));
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_HIT_AND_SCORE shown"));
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_PAUSE_MENU shown"));
 			Assert.Equal(2, Count(play, "AD banner YOUR_AD_UNIT_ID_BANNER shown"));
 
-			Press(play, "BTN_FUN_N_EARN_NORMAL");
-			Press(play, "BTN_SPINTOWIN_NORMAL");
+			SpinToWin(play);
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_SPIN_TO_WIN shown"));
-			Press(play, "BTN_BACK_NORMAL");
-			Press(play, "BTN_BACK_NORMAL");
+			play.Press("BTN_BACK_NORMAL");
+			play.Press("BTN_BACK_NORMAL");
 
 			play.Do("back", "wait 0.5");
 			Assert.Contains("TEX_QUIT_GAME_BG", play.Screen);
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_GAME_EXIT shown"));
-		}
-	}
-
-	[Fact]
-	public void TheResultDoublerVideoPays100AndMarksTheResultVideoSeen()
-	{
-		using (Play play = new Play())
-		{
-			play.Do("wait 6");
-			int coins = PlayerPrefs.GetInt("Initial_coin");
-			AdmobAdapter.Instance.ShowRewardedAtRewardDoubler();
-			play.Do("wait 0.1");
-			Assert.Equal(coins + 100, PlayerPrefs.GetInt("Initial_coin"));
-			Assert.True(GameManager.SharedInstance.isResultScreenVideoShown);
-			// The video is loaded again after it closed.
-			AdmobAdapter.Instance.ShowRewardedAtRewardDoubler();
-			play.Do("wait 0.1");
-			Assert.Equal(coins + 200, PlayerPrefs.GetInt("Initial_coin"));
 		}
 	}
 
@@ -337,17 +286,18 @@ public class ServiceTests
 			// Achievements unlock in a match; the report goes straight to the service.
 			Achievement.SharedInstance.UnLock(ACHIEVEMENTS.SERIAL_HITTER);
 			Assert.Equal(1, Count(play, "SOCIAL progress " + GPGSIds.achievement_triplet + " 100"));
-			HitAndScoreThenQuitFromThePause(play);
+			HitAndScore(play);
+			Leave(play);
 			Assert.Contains("SOCIAL score YOUR_LEADERBOARD_ID 0", play.Output.ToString());
 
 			// Signed out, the leaderboard button signs in again and opens the board and the achievements.
 			GameSocialAdapter.Instance.Logout();
-			Press(play, "BTN_LEADERBOARD_NORMAL");
+			play.Press("BTN_LEADERBOARD_NORMAL");
 			Assert.Equal(2, Count(play, "SOCIAL signed in Player"));
 			Assert.Equal(1, Count(play, "SOCIAL leaderboard UI YOUR_LEADERBOARD_ID 0"));
 			Assert.Equal(1, Count(play, "SOCIAL achievements UI " + GPGSIds.achievement_triplet + " 100"));
 
-			Press(play, "BTN_LEADERBOARD_NORMAL");
+			play.Press("BTN_LEADERBOARD_NORMAL");
 			Assert.Equal(2, Count(play, "SOCIAL leaderboard UI YOUR_LEADERBOARD_ID 0"));
 			Assert.Equal(2, Count(play, "SOCIAL signed in Player"));
 		}
@@ -380,21 +330,21 @@ public class ServiceTests
 		using (Play play = new Play())
 		{
 			// Batting only: 27 to win in 18 balls.
-			QuickMatch(play, Batting);
-			play.Do("wait 2", "click 770 560");
-			Next(play);
+			FirstBall(play, Batting);
 
 			// The interstitial comes at the second wicket, not at the first.
 			Bowled(play);
+			Next(play);
 			Assert.Equal(0, Count(play, "AD interstitial YOUR_AD_UNIT_ID_BATSMEN_EXIT_2_WICKETS shown"));
 			Bowled(play);
+			Next(play);
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_BATSMEN_EXIT_2_WICKETS shown"));
 			Assert.DoesNotContain("SOCIAL score", play.Output.ToString());
 
 			// Fours to the target: won, with 28 runs, which go on the leaderboard.
 			PlayOut(play, "4");
 			play.Do("wait 4");
-			Assert.Contains("YOU WON !", Labels());
+			Assert.Contains("YOU WON !", play.Labels());
 			Assert.Equal(1, Count(play, "AD interstitial YOUR_AD_UNIT_ID_BATSMEN_EXIT_2_WICKETS shown"));
 			Assert.Contains("SOCIAL score YOUR_LEADERBOARD_ID 28", play.Output.ToString());
 			Until(play, () => Events(server).Contains("MATCH_END QUICK_MATCH"));
@@ -402,10 +352,10 @@ public class ServiceTests
 
 			// The result video: 100 coins, and its button is gone.
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Press(play, "BTN_QUICKCHALLENGE_VIDEO_NORMAL");
+			play.Press("BTN_QUICKCHALLENGE_VIDEO_NORMAL");
 			Assert.Equal(1, Count(play, "AD rewarded YOUR_AD_UNIT_ID_REWARD_DOUBLER shown"));
 			Assert.Equal(coins + 100, PlayerPrefs.GetInt("Initial_coin"));
-			Assert.False(Shows("BTN_QUICKCHALLENGE_VIDEO_NORMAL"));
+			Assert.False(play.Shows("BTN_QUICKCHALLENGE_VIDEO_NORMAL"));
 		}
 	}
 

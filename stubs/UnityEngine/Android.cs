@@ -9,12 +9,10 @@ namespace UnityEngine
 		{
 		}
 
-		// An object field (the activity) is a blank stand-in object; anything else is the type's default.
+		// The field the code reads (the activity) is an object: a blank stand-in one.
 		public T GetStatic<T>(string fieldName)
 		{
-			if (typeof(T) == typeof(AndroidJavaObject))
-				return (T)(object)new AndroidJavaObject();
-			return default(T);
+			return (T)(object)new AndroidJavaObject();
 		}
 
 		// The Java side would act (BuzzcityPlugin: "CallAds" shows an ad): say so on stdout.

@@ -287,7 +287,7 @@ namespace UnityEngine
 					depths.Add(GUI.depth);
 			}
 			if (pass == GuiPass.Repaint)
-				IMGUI.DrawList = IMGUI.DrawList.Select((item, i) => new { item, depth = i < depths.Count ? depths[i] : 0 })
+				IMGUI.DrawList = IMGUI.DrawList.Select((item, i) => new { item, depth = depths[i] })
 					.OrderByDescending(drawn => drawn.depth).Select(drawn => drawn.item).ToList();
 		}
 

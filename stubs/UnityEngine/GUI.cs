@@ -70,7 +70,6 @@ namespace UnityEngine
 			groups.Clear();
 			GUI.matrix = Matrix4x4.identity;
 			GUI.enabled = true;
-			GUI.depth = 0;
 			if (pass == GuiPass.Repaint)
 				DrawList = new List<DrawItem>();
 		}
@@ -204,7 +203,8 @@ namespace UnityEngine
 		// A disabled control is drawn but never fires.
 		public static bool enabled = true;
 
-		// Kept; the order of drawing does not matter here.
+		// The calling script's GUI depth: the engine sets it to 0 before each script's OnGUI and orders
+		// the draw list by it (a lower depth is drawn over a higher one).
 		public static int depth;
 
 		public static void BeginGroup(Rect position)

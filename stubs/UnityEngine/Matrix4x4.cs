@@ -1,4 +1,5 @@
-// Stand-in of the engine's Matrix4x4: a real 4x4 transform (GUI.matrix); mRC is row R, column C.
+// Stand-in of the engine's Matrix4x4: an affine transform (GUI.matrix) made by identity, TRS and their
+// products; mRC is row R, column C. The bottom row of such a matrix is always 0 0 0 1, so it is not kept.
 namespace UnityEngine
 {
 	public struct Matrix4x4
@@ -6,14 +7,13 @@ namespace UnityEngine
 		internal float m00, m01, m02, m03;
 		internal float m10, m11, m12, m13;
 		internal float m20, m21, m22, m23;
-		internal float m30, m31, m32, m33;
 
 		public static Matrix4x4 identity
 		{
 			get
 			{
 				Matrix4x4 m = new Matrix4x4();
-				m.m00 = m.m11 = m.m22 = m.m33 = 1f;
+				m.m00 = m.m11 = m.m22 = 1f;
 				return m;
 			}
 		}
@@ -28,21 +28,10 @@ namespace UnityEngine
 			m.m00 = ax.x; m.m01 = ay.x; m.m02 = az.x; m.m03 = pos.x;
 			m.m10 = ax.y; m.m11 = ay.y; m.m12 = az.y; m.m13 = pos.y;
 			m.m20 = ax.z; m.m21 = ay.z; m.m22 = az.z; m.m23 = pos.z;
-			m.m33 = 1f;
 			return m;
 		}
 
-		// Full projective transform of a point.
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			float w = 1f / (m30 * p.x + m31 * p.y + m32 * p.z + m33);
-			return new Vector3(
-				(m00 * p.x + m01 * p.y + m02 * p.z + m03) * w,
-				(m10 * p.x + m11 * p.y + m12 * p.z + m13) * w,
-				(m20 * p.x + m21 * p.y + m22 * p.z + m23) * w);
-		}
-
-		// Affine transform of a point (the bottom row is ignored).
+		// Affine transform of a point.
 		public Vector3 MultiplyPoint3x4(Vector3 p)
 		{
 			return new Vector3(
@@ -55,22 +44,18 @@ namespace UnityEngine
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
 			Matrix4x4 m = new Matrix4x4();
-			m.m00 = a.m00 * b.m00 + a.m01 * b.m10 + a.m02 * b.m20 + a.m03 * b.m30;
-			m.m01 = a.m00 * b.m01 + a.m01 * b.m11 + a.m02 * b.m21 + a.m03 * b.m31;
-			m.m02 = a.m00 * b.m02 + a.m01 * b.m12 + a.m02 * b.m22 + a.m03 * b.m32;
-			m.m03 = a.m00 * b.m03 + a.m01 * b.m13 + a.m02 * b.m23 + a.m03 * b.m33;
-			m.m10 = a.m10 * b.m00 + a.m11 * b.m10 + a.m12 * b.m20 + a.m13 * b.m30;
-			m.m11 = a.m10 * b.m01 + a.m11 * b.m11 + a.m12 * b.m21 + a.m13 * b.m31;
-			m.m12 = a.m10 * b.m02 + a.m11 * b.m12 + a.m12 * b.m22 + a.m13 * b.m32;
-			m.m13 = a.m10 * b.m03 + a.m11 * b.m13 + a.m12 * b.m23 + a.m13 * b.m33;
-			m.m20 = a.m20 * b.m00 + a.m21 * b.m10 + a.m22 * b.m20 + a.m23 * b.m30;
-			m.m21 = a.m20 * b.m01 + a.m21 * b.m11 + a.m22 * b.m21 + a.m23 * b.m31;
-			m.m22 = a.m20 * b.m02 + a.m21 * b.m12 + a.m22 * b.m22 + a.m23 * b.m32;
-			m.m23 = a.m20 * b.m03 + a.m21 * b.m13 + a.m22 * b.m23 + a.m23 * b.m33;
-			m.m30 = a.m30 * b.m00 + a.m31 * b.m10 + a.m32 * b.m20 + a.m33 * b.m30;
-			m.m31 = a.m30 * b.m01 + a.m31 * b.m11 + a.m32 * b.m21 + a.m33 * b.m31;
-			m.m32 = a.m30 * b.m02 + a.m31 * b.m12 + a.m32 * b.m22 + a.m33 * b.m32;
-			m.m33 = a.m30 * b.m03 + a.m31 * b.m13 + a.m32 * b.m23 + a.m33 * b.m33;
+			m.m00 = a.m00 * b.m00 + a.m01 * b.m10 + a.m02 * b.m20;
+			m.m01 = a.m00 * b.m01 + a.m01 * b.m11 + a.m02 * b.m21;
+			m.m02 = a.m00 * b.m02 + a.m01 * b.m12 + a.m02 * b.m22;
+			m.m03 = a.m00 * b.m03 + a.m01 * b.m13 + a.m02 * b.m23 + a.m03;
+			m.m10 = a.m10 * b.m00 + a.m11 * b.m10 + a.m12 * b.m20;
+			m.m11 = a.m10 * b.m01 + a.m11 * b.m11 + a.m12 * b.m21;
+			m.m12 = a.m10 * b.m02 + a.m11 * b.m12 + a.m12 * b.m22;
+			m.m13 = a.m10 * b.m03 + a.m11 * b.m13 + a.m12 * b.m23 + a.m13;
+			m.m20 = a.m20 * b.m00 + a.m21 * b.m10 + a.m22 * b.m20;
+			m.m21 = a.m20 * b.m01 + a.m21 * b.m11 + a.m22 * b.m21;
+			m.m22 = a.m20 * b.m02 + a.m21 * b.m12 + a.m22 * b.m22;
+			m.m23 = a.m20 * b.m03 + a.m21 * b.m13 + a.m22 * b.m23 + a.m23;
 			return m;
 		}
 	}

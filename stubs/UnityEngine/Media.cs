@@ -85,22 +85,7 @@ namespace UnityEngine
 		public string text { get; set; }
 	}
 
-	public class GUIElement : Behaviour
-	{
-		// True when a screen point (pixels, origin bottom-left) is on the element. The transform's
-		// x and y are fractions of the screen added to a GUITexture's pixelInset.
-		public bool HitTest(Vector3 screenPosition)
-		{
-			GUITexture texture = this as GUITexture;
-			if (texture == null)
-				return false;
-			Rect inset = texture.pixelInset;
-			Rect area = new Rect(inset.x + transform.position.x * Screen.width, inset.y + transform.position.y * Screen.height, inset.width, inset.height);
-			return area.Contains(new Vector2(screenPosition.x, screenPosition.y));
-		}
-	}
-
-	public class GUIText : GUIElement
+	public class GUIText : Behaviour
 	{
 		Material own;
 
@@ -123,7 +108,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUITexture : GUIElement
+	public class GUITexture : Behaviour
 	{
 		public Color color { get; set; } = Color.white;
 
@@ -131,6 +116,15 @@ namespace UnityEngine
 		public Rect pixelInset { get; set; }
 
 		public Texture texture { get; set; }
+
+		// True when a screen point (pixels, origin bottom-left) is on the texture. The transform's
+		// x and y are fractions of the screen added to the pixelInset.
+		public bool HitTest(Vector3 screenPosition)
+		{
+			Rect inset = pixelInset;
+			Rect area = new Rect(inset.x + transform.position.x * Screen.width, inset.y + transform.position.y * Screen.height, inset.width, inset.height);
+			return area.Contains(new Vector2(screenPosition.x, screenPosition.y));
+		}
 	}
 
 	public class ParticleEmitter : Component

@@ -106,12 +106,6 @@ namespace UnityEngine
 			GameObject source = original as GameObject;
 			if (original is Component)
 				source = ((Component)original).gameObject;
-			if (source == null)
-			{
-				Object copy = original.Copy();
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject root = CopyTree(source, null, map);
 			foreach (Object copy in map.Values)

@@ -28,7 +28,6 @@ namespace UnityEngine
 				if (values != null)
 					return values;
 				values = new Dictionary<string, object>();
-				changed = false;
 				if (!File.Exists(FilePath))
 					return values;
 				foreach (string line in File.ReadAllLines(FilePath, Encoding.UTF8))

@@ -1,7 +1,6 @@
 // Stand-in of the billing service (UnityEngine.Purchasing: in-app purchases paid through the phone's store).
-// The store sells three coin packs and shows their prices. Every purchase is refused as unpaid; only a
-// test's own call, StoreService.PayNextPurchaseForTest(), makes the next purchase paid.
-// A purchase prints on stdout: PURCHASE <productId> <price> paid | PURCHASE <productId> <price> refused: unpaid
+// The store sells three coin packs and shows their prices. Every purchase is refused as unpaid, and prints
+// on stdout: PURCHASE <productId> <price> refused: unpaid
 using System;
 using System.Collections.Generic;
 
@@ -17,30 +16,18 @@ namespace UnityEngine.Purchasing
 			{ "coins_10000", "$4.99" },
 		};
 
-		static bool payNext;
-
 		// The price the store shows for a product.
 		public static string Price(string productId)
 		{
 			return prices[productId];
 		}
 
-		// The player is asked to pay for one product; the store answers at once with paid or failed.
+		// The player is asked to pay for one product; the store answers at once that it failed (paid is
+		// never called).
 		public static void Purchase(string productId, Action<string> paid, Action<string> failed)
 		{
-			bool isPaid = payNext;
-			payNext = false;
-			Console.WriteLine("PURCHASE " + productId + " " + prices[productId] + (isPaid ? " paid" : " refused: unpaid"));
-			if (isPaid)
-				paid(productId);
-			else
-				failed(productId);
-		}
-
-		// For tests only: the next purchase is paid.
-		public static void PayNextPurchaseForTest()
-		{
-			payNext = true;
+			Console.WriteLine("PURCHASE " + productId + " " + prices[productId] + " refused: unpaid");
+			failed(productId);
 		}
 	}
 }

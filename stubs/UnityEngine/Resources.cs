@@ -1,5 +1,5 @@
 // Stand-in of the engine's Resources: the assets the code loads by path. A text file under the output
-// folder Resources/ (<path>.txt, .json or .bytes) becomes a TextAsset; art is not shipped, so anything
+// folder Resources/ (<path>.txt) becomes a TextAsset; art is not shipped, so anything
 // else is a blank placeholder of the type the path's first folder names, and a prefab is an inactive
 // object outside the scene that the host may fill. An asset is made once per path and named after the
 // last segment of its path.
@@ -36,17 +36,12 @@ namespace UnityEngine
 
 		static TextAsset LoadText(string path)
 		{
-			foreach (string extension in new string[] { ".txt", ".json", ".bytes" })
-			{
-				string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + extension);
-				if (File.Exists(file))
-				{
-					TextAsset text = new TextAsset();
-					text.text = File.ReadAllText(file);
-					return text;
-				}
-			}
-			return null;
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
+			if (!File.Exists(file))
+				return null;
+			TextAsset text = new TextAsset();
+			text.text = File.ReadAllText(file);
+			return text;
 		}
 
 		static Object Placeholder(string path, string name)
