@@ -23,12 +23,14 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Registers the scenes and prefabs and builds the first scene, as the engine does at launch.
+	/// Registers the scenes and prefabs, builds the first scene and runs its first frame, as the
+	/// engine does at launch.
 	/// </summary>
 	public static void Boot()
 	{
 		Scenes.Register();
 		Engine.Start(Scenes.First);
+		Engine.Frame();
 	}
 
 	/// <summary>
