@@ -18,6 +18,9 @@ public static class Host
 			if (!Execute(line, Console.Out))
 				break;
 		}
+		// The end of the input closes the game as quit does.
+		if (!Engine.QuitRequested)
+			Execute("quit", Console.Out);
 		Console.Out.Flush();
 		return 0;
 	}
@@ -34,7 +37,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Runs one command line. Returns false for quit.
+	/// Runs one command line. Returns false once the game is closed.
 	/// </summary>
 	public static bool Execute(string line, TextWriter output)
 	{
@@ -72,7 +75,12 @@ public static class Host
 				output.WriteLine(item);
 			output.WriteLine("--");
 			break;
+		case "home":
+			Engine.Home();
+			break;
 		case "quit":
+			Application.Quit();
+			Engine.Frame();
 			return false;
 		default:
 			output.WriteLine("unknown command: " + words[0]);

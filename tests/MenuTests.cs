@@ -441,11 +441,12 @@ public class MenuTests
 	#region 9. A match left unfinished
 
 	[Fact]
-	public void AMatchLeftByQuittingIsOfferedOnTheNextVisitAndNoResetsIt()
+	public void AMatchLeftThroughThePauseMenuIsOfferedOnTheNextVisitAndNoResetsIt()
 	{
 		using (Play play = new Play())
 		{
-			QuickMatch(play, Bowling);
+			FirstBall(play, Batting, ByButtons);
+			Leave(play);
 
 			play.Restart();
 			play.Do("wait 6");

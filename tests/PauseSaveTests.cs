@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static MatchPlay;
@@ -10,18 +9,6 @@ using static MatchPlay;
 public class PauseSaveTests
 {
 	#region Playing
-
-	// What the engine sends when the phone puts the game in the background, or brings it back.
-	static void Focus(bool focused)
-	{
-		ApplicationManager manager = Object.FindObjectOfType<ApplicationManager>();
-		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-		if (!focused)
-			typeof(ApplicationManager).GetMethod("OnApplicationFocus", flags).Invoke(manager, new object[] { false });
-		typeof(ApplicationManager).GetMethod("OnApplicationPause", flags).Invoke(manager, new object[] { !focused });
-		if (focused)
-			typeof(ApplicationManager).GetMethod("OnApplicationFocus", flags).Invoke(manager, new object[] { true });
-	}
 
 	// Pause -> store -> the power-ups page -> purchase -> yes.
 	static void BuyPowerUps(Play play)
@@ -92,17 +79,11 @@ public class PauseSaveTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("wait 6");
-			Focus(false);
-			Focus(true);
-			play.Do("wait 0.5");
+			play.Do("wait 6", "home", "wait 0.5");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 
 			FirstBall(play, Batting, ByButtons);
-			Focus(false);
-			play.Do("wait 0.5");
-			Focus(true);
-			play.Do("wait 0.5");
+			play.Do("home", "wait 0.5");
 			Assert.Contains("PAUSED", play.Screen);
 			Assert.Equal(0f, Time.timeScale);
 		}
@@ -188,7 +169,7 @@ public class PauseSaveTests
 	}
 
 	[Fact]
-	public void AMatchLeftThroughThePauseMenuIsOfferedAgainAndResumed()
+	public void AMatchLeftByClosingTheGameIsOfferedAgainAndResumed()
 	{
 		using (Play play = new Play())
 		{
@@ -201,7 +182,7 @@ public class PauseSaveTests
 			Next(play);
 			string score = Score(play);
 			Assert.StartsWith("4/1 0.2 ", score);
-			Leave(play);
+			play.Do("quit");
 
 			play.Restart();
 			play.Do("wait 6");

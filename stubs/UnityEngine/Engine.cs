@@ -123,6 +123,17 @@ namespace UnityEngine
 			Run(null, true);
 		}
 
+		// The phone's home key: the app goes to the background, a frame, comes back, a frame.
+		public static void Home()
+		{
+			SendAll("OnApplicationFocus", false, false);
+			SendAll("OnApplicationPause", false, true);
+			Run(null, false);
+			SendAll("OnApplicationPause", false, false);
+			SendAll("OnApplicationFocus", false, true);
+			Run(null, false);
+		}
+
 		// What physics would report between the objects a and b (by name or path): "hit" a entered
 		// the trigger b, "leave" a left it, "collide" a collided with b. Both sides are told.
 		public static void Contact(string kind, string a, string b)
