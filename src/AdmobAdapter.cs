@@ -645,6 +645,8 @@ public class AdmobAdapter : MonoBehaviour {
 	{
 		// Both videos are reloaded after any close, since the shared video object needs a fresh
 		// load before it can be shown again.
+		isFreeCoinsAdSHown = false;
+		isDoubleAdSHown = false;
 		rewardBasedVideo = null;
 		rewardRewardDouble = null;
 		requestRewardingAds ();
