@@ -136,7 +136,7 @@ public class AnalyticsCheck : MonoBehaviour {
 		form.AddField ("language", SystemLanguage().ToString());
 		string osVersion=SystemInfo.operatingSystem;
 		sTitle=RemoveBetween(osVersion, '(',')');
-		sTitle = sTitle.Remove(sTitle.Length - 1);
+		sTitle = sTitle.TrimEnd();
 		form.AddField ("os_version", sTitle);
 		form.AddField ("game_id", Application.identifier);
 		form.AddField ("game_version", Application.version);
@@ -356,6 +356,7 @@ public class GetLocation: MonoBehaviour {
 
 		while (maxWait < 1) {
 			GameManager.SharedInstance.isTimedOut = true;
+			Input.location.Stop();
 			print ("Timed out GameManager.SharedInstance.isTimedOut" +GameManager.SharedInstance.isTimedOut);
 			yield break;
 		}
@@ -363,6 +364,7 @@ public class GetLocation: MonoBehaviour {
 		if (Input.location.status ==LocationServiceStatus.Failed)
 		{
 			print("Unable to determine device location");
+			Input.location.Stop();
 			yield break;
 		}
 		else
@@ -374,10 +376,11 @@ public class GetLocation: MonoBehaviour {
 
 			print("Location: " + Input .location.lastData.latitude + " " + Input .location.lastData.longitude + " " + Input .location.lastData.altitude + " " + Input .location.lastData.horizontalAccuracy + " " + Input .location.lastData.timestamp);
 			Debug.Log("lat>>>>>>>>>>>>inside " + lattitude + "lng"+longitude);
+			Input.location.Stop();
 		}
 
 
-		string  urlMaps="https://maps.googleapis.com/maps/api/geocode/json?latlng="+lattitude+","+longitude;
+		string  urlMaps="https://maps.googleapis.com/maps/api/geocode/json?latlng="+lattitude.ToString(System.Globalization.CultureInfo.InvariantCulture)+","+longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		WWW tokenRequest=new WWW(urlMaps);
 		StartCoroutine(WaitForRequest(tokenRequest));
 	}

@@ -133,6 +133,10 @@ namespace UnityEngine
 		public void Start()
 		{
 		}
+
+		public void Stop()
+		{
+		}
 	}
 
 	public struct LocationInfo
