@@ -22,9 +22,9 @@ public class CubeRotate : MonoBehaviour {
 		{
 			// Shows the text from the previous frame, so the text is one step behind the count.
 			val.GetComponent<TextMesh>().text = text;
-			// Counts per frame, not per second: 0.01 a frame takes 300 frames, about 5 seconds at
-			// 60 fps.
-			i = i + 0.01f;
+			// Counts per second using the frame time, so the countdown takes three seconds at
+			// any frame rate.
+			i = i + Time.deltaTime;
 			restseconds = Starttime - i ;
 			roundedrestseconds = Mathf.CeilToInt(restseconds);
 			text = string.Format("{0}", roundedrestseconds);
