@@ -236,7 +236,7 @@ public class GUIManager : MonoBehaviour
         if (Input.GetKeyDown (KeyCode.Escape) && ExtraBackCondionPass())
         {
 			if(GameStates.currentState != GAME_STATE.MAINMENU_FBLOGIN &&   GameStates.currentState != GAME_STATE.LOGO_SCREEN && GameStates.currentState != GAME_STATE.TRIBUTE_SCREEN && GameStates.currentState != GAME_STATE.HELP && GameStates.currentState != GAME_STATE.SETTINGS && GameStates.currentState != GAME_STATE.LOADING_SCREEN
-			|| GameStates.currentState != GAME_STATE.CUSTOMLOGIN)
+			&& GameStates.currentState != GAME_STATE.CUSTOMLOGIN)
 			{
 							
 	         gui.isBackKeyPressed = true;

@@ -28,7 +28,12 @@ public class StartTests
 	{
 		using (Play play = new Play())
 		{
-			play.Do("wait 6", "back");
+			// A press on the tribute screen is not kept for the menu.
+			play.Do("wait 1", "back", "wait 5");
+			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
+			Assert.DoesNotContain("TEX_QUIT_GAME_BG", play.Screen);
+
+			play.Do("back");
 			Assert.Contains("TEX_QUIT_GAME_BG", play.Screen);
 			play.Do("click 496 449");
 			Assert.DoesNotContain("TEX_QUIT_GAME_BG", play.Screen);
