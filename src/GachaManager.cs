@@ -286,7 +286,7 @@ public class GachaManager : MonoBehaviour
 			int staticLoose;
 			// The first roll of a session uses 20..79, so the outer roll cannot exceed 90 and the
 			// inner roll can never produce a wicket (needs 5 or less) or a six.
-			if(getStartGachaSpin < 1){
+			if(getStartGachaSpin <= 1){
 				
 				staticLoose  = Random.Range(20,80);
 				
@@ -302,7 +302,7 @@ public class GachaManager : MonoBehaviour
 			{   
 				
 				int Tspieff;
-				if(getStartGachaSpin < 1){
+				if(getStartGachaSpin <= 1){
 				
 				Tspieff  = Random.Range(20,80);
 				
