@@ -822,6 +822,7 @@ public partial class GameManager : MonoBehaviour
 	
 	public void GetTotalRuns()
 	{
+		int _previousTotalRuns = Total_Runs;
 		if(isBattingOnly)
 		{
 			Total_Runs += CurrentMatchRuns;
@@ -835,9 +836,8 @@ public partial class GameManager : MonoBehaviour
 		
 		PlayerPrefs.SetInt("Total_Runs", Total_Runs);
 		
-		// Every call with a total above 5000 adds a star, not only the first time the total goes
-		// over that mark.
-		if(Total_Runs > 5000)
+		// A star is added only on the call where the total first goes over 5000.
+		if(_previousTotalRuns <= 5000 && Total_Runs > 5000)
 		{
 			StarCount++;
 		}
