@@ -246,8 +246,8 @@ public partial class GameManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Confirms starting a new match. Unlike ResetMatchData, this writes the unprefixed keys
-	/// "isShowGameSaveDataPopup" and "isFunModeSET" whatever DataPrefix is.
+	/// Confirms starting a new match. Unlike ResetMatchData, this writes the unprefixed key
+	/// "isFunModeSET" whatever DataPrefix is.
 	/// </summary>
 	public void Sure_Quit_Popup(){
 		gui.isBackKeyPressed = false;
@@ -272,7 +272,7 @@ public partial class GameManager : MonoBehaviour {
 				PlayerPrefs.SetInt("no_FunBallsPlayedSET",0);
 			}
 			
-			PlayerPrefs.SetInt("isShowGameSaveDataPopup",0);
+			PlayerPrefs.SetInt(DataPrefix+"isShowGameSaveDataPopup",0);
 			PlayerPrefs.SetInt("isPlayingTournamentSET",0);
 			PlayerPrefs.SetInt("isFunModeSET",0);
 			
