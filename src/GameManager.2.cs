@@ -262,7 +262,7 @@ public partial class GameManager : MonoBehaviour
 			PlayerPrefs.SetString ("WeeklyTournamentNo", "1");
 
 
-			PlayerPrefs.SetInt ("Initial_coin", 989898989);
+			PlayerPrefs.SetInt ("Initial_coin", 4000);
 			PlayerPrefs.SetInt ("Total_PowerUp", 0);
 			PlayerPrefs.SetString ("previousDayRegisteredTeam", "no");
 			Total_level = 1;

@@ -116,6 +116,7 @@ public class MenuTests
 	{
 		using (Play play = new Play())
 		{
+			play.Restart("Initial_coin", 20000);
 			play.Do("wait 6");
 			int coins = PlayerPrefs.GetInt("Initial_coin");
 			play.Press("BTN_STORE_NORMAL");
@@ -173,6 +174,7 @@ public class MenuTests
 	{
 		using (Play play = new Play())
 		{
+			play.Restart("Initial_coin", 20000);
 			play.Do("wait 6");
 			play.Press("BTN_STORE_NORMAL");
 			play.Press("BTN_STORE_PURCHASE_NORMAL");

@@ -13,7 +13,7 @@ public class StartTests
 			play.Do("wait 5");
 			Assert.Contains("BTN_QUICK_MATCH_NORMAL", play.Screen);
 			int coins = PlayerPrefs.GetInt("Initial_coin");
-			Assert.True(coins > 0);
+			Assert.Equal(4000, coins);
 			Assert.Equal(1, PlayerPrefs.GetInt("UniqueSessionAnalytics"));
 
 			play.Restart();
