@@ -155,6 +155,8 @@ public partial class GameManager : MonoBehaviour
         isFunMode = false;
         isPlayingTournament = false;
         isPlayingIPL = false;
+        isPlayingWeekly_Tournament=true;
+        isPlayingQuickChallenges=false;
         PlayerTeam = GetTeamInfo(playerTeamIndex);
         OpponentTeam = GetTeamInfo(opponentTeamIndex);
         // Weekly mode keys carry a "W" prefix so they do not overwrite the normal, "IPL" or "QC"
@@ -453,7 +455,7 @@ public partial class GameManager : MonoBehaviour
             gui.BeginGroup (261.5f, 640 - PlateOffset, 530, 124, k_None);
             gui.DrawTexture (0, 0, 512, 64, IMAGE_TYPE.TEX_QUICKMATCH_POPUP);
             // The text depends on isPlayingWeekly_Tournament, which Weekly_Tournament sets to
-            // false and Quick_Challenge_Mode and Ipl_Tournament clear.
+            // true and Quick_Challenge_Mode and Ipl_Tournament clear.
             gui.Label( 15, -46, 500, 160,  (isPlayingWeekly_Tournament)?"You Need To Have Mininum 5000 Coins To Play Weekly Tournament":"You Need To Have Mininum 50 Coins To Play Quick Match " ,  22,Color.white, TextAnchor.MiddleCenter);
             gui.EndGroup();
             moveBanner();
