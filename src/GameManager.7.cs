@@ -620,7 +620,7 @@ public partial class GameManager : MonoBehaviour
                 // Eases the list off after release: t is the fraction of a half-second since the
                 // finger lifted, so the velocity lerps to zero over 0.5 s. Clearing velocity at t
                 // >= 0.5 happens at the same instant the lerp reaches zero.
-                scrollPosition_PlayerScoreCard.y += frameVelocity * Time.realtimeSinceStartup;
+                scrollPosition_PlayerScoreCard.y += frameVelocity * Time.unscaledDeltaTime;
                 if (t >= 0.5f)
                     scrollVelocity_PlayerScoreCard = 0.0f;
             }
@@ -646,7 +646,7 @@ public partial class GameManager : MonoBehaviour
                     selected_PlayerScoreCard = -1;
                     // A drag clears the selected row so that releasing the finger starts inertia
                     // instead of selecting a row.
-                    scrollPosition_PlayerScoreCard.y += touch.deltaPosition.y * Time.realtimeSinceStartup * 0.1f;
+                    scrollPosition_PlayerScoreCard.y += touch.deltaPosition.y;
                 }
             }
             else if (touch.phase == TouchPhase.Ended)

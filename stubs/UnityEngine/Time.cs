@@ -1,5 +1,6 @@
 // Stand-in of the engine's Time. Each frame is Engine.FrameSeconds long: time and deltaTime follow
-// timeScale; realtimeSinceStartup does not (it counts frames, not the wall clock, so runs repeat).
+// timeScale; unscaledDeltaTime and realtimeSinceStartup do not (they count frames, not the wall
+// clock, so runs repeat).
 namespace UnityEngine
 {
 	public static class Time
@@ -14,6 +15,8 @@ namespace UnityEngine
 
 		public static float deltaTime { get; private set; }
 
+		public static float unscaledDeltaTime { get; private set; }
+
 		public static float timeScale { get; set; } = 1f;
 
 		public static float realtimeSinceStartup
@@ -26,6 +29,7 @@ namespace UnityEngine
 		internal static void Advance(float frameSeconds)
 		{
 			deltaTime = frameSeconds * timeScale;
+			unscaledDeltaTime = frameSeconds;
 			gameTime += deltaTime;
 			realTime += frameSeconds;
 			frameCount++;
@@ -36,6 +40,7 @@ namespace UnityEngine
 			gameTime = 0;
 			realTime = 0;
 			deltaTime = 0f;
+			unscaledDeltaTime = 0f;
 			timeScale = 1f;
 			frameCount = 0;
 		}
