@@ -94,7 +94,7 @@ public partial class GameManager : MonoBehaviour
 				// slowly decrease velocity towards 0 over 1/2 a second
 				float t = (Time.realtimeSinceStartup - timeTouchPhaseEnded_PlayerScoreCardBowling) / 0.5f;
 				float currentScrollVelocity = Mathf.Lerp(scrollVelocity_PlayerScoreCardBowling, 0, t);
-				scrollPosition_PlayerScoreCardBowling.y += currentScrollVelocity * Time.realtimeSinceStartup;
+				scrollPosition_PlayerScoreCardBowling.y += currentScrollVelocity * Time.unscaledDeltaTime;
 				if (t >= 0.5f)
 					scrollVelocity_PlayerScoreCardBowling = 0.0f;
 			}
@@ -118,7 +118,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			selected_PlayerScoreCardBowling = -1;		// cancel selection
 			// set new scroll position
-			scrollPosition_PlayerScoreCardBowling.y += touch.deltaPosition.y * Time.realtimeSinceStartup * 0.1f;
+			scrollPosition_PlayerScoreCardBowling.y += touch.deltaPosition.y;
 		}
 		else if (touch.phase == TouchPhase.Ended)
 		{
