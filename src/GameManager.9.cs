@@ -130,7 +130,7 @@ public partial class GameManager : MonoBehaviour
 			GameStates.SetCurrent_State_TO (GameStates.previousState);
 		}
 		
-		if (!Achievement_Batting_Tab) {
+		if (Achievement_Batting_Tab) {
 			gui.DrawTexture (64, 51, 93, 109, IMAGE_TYPE.BTN_ACHIEVEMENT_BATTING_ACTIVE);
 			gui.DrawTexture (834, 52, 93, 109, IMAGE_TYPE.BTN_ACHIEVEMENT_BOWLING_NORMAL);	
 		} else {
