@@ -401,12 +401,13 @@ public partial class InGamecontroller : MonoBehaviour
                 if (balls <= 18 && CurrentMatchRuns >= 75)
                     primaryObj = true;
 
-                // Three of the first four players must score exactly 25, not at least 25, and only
-                // these three groupings are checked; each access reads PlayerTeam indices 0 to 3,
+                // Three of the first four players must score exactly 25, not at least 25, and all
+                // four groupings of three are checked; each access reads PlayerTeam indices 0 to 3,
                 // so the team needs at least four entries.
                 if ((GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[1].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25)
                     || (GameManager.SharedInstance.PlayerTeam[1].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25)
-                    || (GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25))
+                    || (GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[2].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25)
+                    || (GameManager.SharedInstance.PlayerTeam[0].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[1].BatsmanRuns == 25 && GameManager.SharedInstance.PlayerTeam[3].BatsmanRuns == 25))
                     secondaryObj1 = true;
 
                 if (Check_BALL_BLASTER && (CurrentMatchRuns - Achievement_RunsAtStartOfOver_20) >= 25)
