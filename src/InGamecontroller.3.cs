@@ -110,8 +110,7 @@ public partial class InGamecontroller : MonoBehaviour {
             {
 
                 // The weekly tournament stores its save under a fixed "W" prefix, not DataPrefix.
-                // Its stadium is loaded here, and the shared load below runs again using
-                // DataPrefix's GroundIndex.
+                // Its stadium is loaded here, and the shared load below skips this mode.
                 prefix = "W";
 
                 yield return StartCoroutine(LoadStadium(GameManager.SharedInstance.GROUND[PlayerPrefs.GetInt(prefix + "GroundIndexSET")].ToString()));
@@ -139,9 +138,13 @@ public partial class InGamecontroller : MonoBehaviour {
             }
 
 
-            // Fun, weekly and IPL modes read the ground from the DataPrefix key without the SET
+            // Fun and IPL modes read the ground from the DataPrefix key without the SET
             // suffix. Other modes use the saved "GroundIndexSET" under prefix.
-            if (GameManager.SharedInstance.isFunMode || GameManager.SharedInstance.isPlayingWeekly_Tournament || GameManager.SharedInstance.isPlayingIPL)
+            if (GameManager.SharedInstance.isPlayingWeekly_Tournament)
+            {
+                // Stadium and skybox were already set from the weekly save above.
+            }
+            else if (GameManager.SharedInstance.isFunMode || GameManager.SharedInstance.isPlayingIPL)
             {
                 yield return StartCoroutine(LoadStadium(GameManager.SharedInstance.GROUND[PlayerPrefs.GetInt(DataPrefix + "GroundIndex")].ToString()));
                 RenderSettings.skybox = Resources.Load("SkyBox/StarryNight Skybox") as Material;
@@ -166,12 +169,12 @@ public partial class InGamecontroller : MonoBehaviour {
 
 
 
-            // When none of the three mode flags were saved under the prefix, the saved-game values
+            // When any of the three mode flags was saved under the prefix, the saved-game values
             // are taken and isPlayerBatting is copied to the DataPrefix key. Otherwise the current
-            // DataPrefix settings take priority over the saved copy.
-            if (PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") == 0 &&
-                PlayerPrefs.GetInt(prefix + "isBattingOnlySET") == 0 &&
-                PlayerPrefs.GetInt(prefix + "isBattingBowlingSET") == 0)
+            // DataPrefix settings are used.
+            if (PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") != 0 ||
+                PlayerPrefs.GetInt(prefix + "isBattingOnlySET") != 0 ||
+                PlayerPrefs.GetInt(prefix + "isBattingBowlingSET") != 0)
             {
                 isBowlingOnly = PlayerPrefs.GetInt(prefix + "isBowlingOnlySET") == 0 ? false : true;
                 isBattingOnly = PlayerPrefs.GetInt(prefix + "isBattingOnlySET") == 0 ? false : true;
