@@ -116,8 +116,8 @@ public class Joystick : MonoBehaviour
         // populate the joysticks list if this is the first time this object has started
         if (enumeratedJoysticks == false)
         {
-            // The static list is built once, by the first Awake. Joysticks tagged later are not
-            // added, and a tagged object without a Joystick throws.
+            // The static list is built once, by the first Awake. Tagged joysticks that wake later
+            // add themselves, and a tagged object without a Joystick throws.
             try
             {
                 // create an array of all joystick objects
@@ -139,6 +139,10 @@ public class Joystick : MonoBehaviour
             {
                 throw;
             }
+        }
+        else if (CompareTag(joysticksTag) && !joysticks.Contains(this))
+        {
+            joysticks.Add(this);
         }
 
         // cache the default position & size of the supplied graphics texture
@@ -177,6 +181,14 @@ public class Joystick : MonoBehaviour
             guiBoundary.max.x = (defaultRect.x + guiTouchOffset.x);
             guiBoundary.min.y = (defaultRect.y - guiTouchOffset.y);
             guiBoundary.max.y = (defaultRect.y + guiTouchOffset.y);
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (joysticks != null)
+        {
+            joysticks.Remove(this);
         }
     }
 

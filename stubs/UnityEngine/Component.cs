@@ -30,6 +30,11 @@ namespace UnityEngine
 			get { return owner.tag; }
 		}
 
+		public bool CompareTag(string tag)
+		{
+			return owner.tag == tag;
+		}
+
 		public T GetComponent<T>()
 		{
 			return owner.GetComponent<T>();
