@@ -45,11 +45,12 @@ public class MoveAround : MonoBehaviour {
 			GetComponent<Animation> ().Play ("run");
 		}
 
-		// The axis is used when non-zero. Only the joystick path refreshes directionVector.
+		// The axis is used when non-zero. Both paths refresh directionVector.
 		float hor = 0;
 		if (Input.GetAxis ("Horizontal") != 0) 
 		{
 			hor = Input.GetAxis ("Horizontal");
+			directionVector = new Vector3 (0, transform.position.y, hor);
 		} else 
 		{
 			hor = joyStickInput (moveJoystick);
