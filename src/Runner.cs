@@ -233,7 +233,6 @@ public class Runner : MonoBehaviour {
 				animation_Child.AddClip (InGamecontroller.SharedInstance.BatsmanAnimationClips[40], clipName);
 			}
 			animation_Child [clipName].speed = 1f;			
-			animation_Child.CrossFadeQueued (clipName, 0.1f, QueueMode.CompleteOthers);
 		}
 			break;
 			
@@ -246,7 +245,6 @@ public class Runner : MonoBehaviour {
 				animation_Child.AddClip (InGamecontroller.SharedInstance.BatsmanAnimationClips[39], clipName);
 			}
 			animation_Child [clipName].speed = 1f;			
-			animation_Child.CrossFadeQueued (clipName, 0.1f, QueueMode.CompleteOthers);
 		}break;
 		}
 
