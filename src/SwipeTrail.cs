@@ -59,14 +59,14 @@ public class SwipeTrail : MonoBehaviour
 		if(Application.isEditor	&& swipeMovingObject == null) //for testing pupose in the editor
 		{
 			swipeMovingObject = Instantiate(swipeParticle) as Transform;
-			Vector3 nearClipPoint = TrailCamera.WorldToScreenPoint(StartPos);
+			Vector3 nearClipPoint = TrailCamera.WorldToScreenPoint(swipeMovingObject.position);
 			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint(new Vector3(StartPos.x,StartPos.y,nearClipPoint.z));
 			endPos = TrailCamera.ScreenToWorldPoint(new Vector3(EndPos.x,EndPos.y,nearClipPoint.z));
 		}
 		else if(swipeMovingObject == null)
 		{
 			swipeMovingObject = Instantiate(swipeParticle) as Transform;
-			Vector3 nearClipPoint = TrailCamera.WorldToScreenPoint(StartPos);
+			Vector3 nearClipPoint = TrailCamera.WorldToScreenPoint(swipeMovingObject.position);
 			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint(new Vector3(StartPos.x,StartPos.y,nearClipPoint.z));
 			endPos = TrailCamera.ScreenToWorldPoint(new Vector3(EndPos.x,EndPos.y,nearClipPoint.z));
 		}
