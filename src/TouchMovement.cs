@@ -146,7 +146,7 @@ public class TouchMovement : MonoBehaviour {
 						{	
 							StartCoroutine(CheckForSingleTap(0.5f));
 						}
-						else if(touch.tapCount <= 1 && checkTap)	//check for double tap
+						else if(touch.tapCount == 2 && checkTap)	//check for double tap
 						{
 							StartCoroutine(CheckForDoubleTap(0.2f));
 						}
