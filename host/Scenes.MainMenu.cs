@@ -9,8 +9,8 @@ public static partial class Scenes
 	#region The main menu
 
 	/// <summary>
-	/// The menu screens (GameManager.4-17) and the result screen (GAME_DECISION is shown here). The
-	/// 3D pieces the screens switch on are inactive until then.
+	/// The menu screens (GameManager's partial files) and the result screen (GAME_DECISION is shown
+	/// here). The 3D pieces the screens switch on are inactive until then.
 	/// </summary>
 	static void BuildMainMenu()
 	{
@@ -150,9 +150,9 @@ public static partial class Scenes
 
 	/// <summary>
 	/// A stadium scene, loaded additively behind the menu and under a match (the match looks up the
-	/// fielding positions and the fielders once it has loaded, InGamecontroller.3). The stadium root
-	/// (tag "Stadium") is moved aside for the toss; the ground under it is what a tap on the pitch is
-	/// cast onto and what the ball lands on.
+	/// fielding positions and the fielders once it has loaded, InGamecontroller.StartAndTeams). The
+	/// stadium root (tag "Stadium") is moved aside for the toss; the ground under it is what a tap on
+	/// the pitch is cast onto and what the ball lands on.
 	/// </summary>
 	static void BuildStadium()
 	{
