@@ -203,8 +203,7 @@ public class GUIManager : MonoBehaviour
 
 			gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_LOADING_SCREEN);
 			// The index comes from SetRandomLoadingText, not from msgIndex.
-			int MessageIndex = _CurrLoadingTextIndex;
-			string displayMessage = LoadingMessages[MessageIndex];
+			string displayMessage = LoadingMessages[_CurrLoadingTextIndex];
 			gui.Label(200f, 450f, 600f, 200f, string.Empty + displayMessage, 22, Color.white, TextAnchor.MiddleCenter);
 		}
 	

@@ -283,32 +283,31 @@ public class GachaManager : MonoBehaviour
 		if(spinningTime==5)
 		{   
 			
-			int staticLoose;
+			int outerRoll;
 			// The first roll of a session uses 20..79, so the outer roll cannot exceed 90 and the
 			// inner roll can never produce a wicket (needs 5 or less) or a six.
 			if(getStartGachaSpin <= 1){
 				
-				staticLoose  = Random.Range(20,80);
+				outerRoll  = Random.Range(20,80);
 				
 			}else{
 			    // Random.Range with int bounds excludes the maximum, so this gives 1..99.
-			    staticLoose  =  Random.Range(1,100);
+			    outerRoll  =  Random.Range(1,100);
 				
 			}				
 			
-			int spinOutCome =staticLoose;
 			// Outer roll: 1..90 is a normal ball, 91..98 a no-ball with bonus runs, 99 a wicket.
-			if(spinOutCome <=90)
+			if(outerRoll <=90)
 			{   
 				
-				int Tspieff;
+				int innerRoll;
 				if(getStartGachaSpin <= 1){
 				
-				Tspieff  = Random.Range(20,80);
+				innerRoll  = Random.Range(20,80);
 				
 				
 			}else{
-			    Tspieff  =  Random.Range(1,100);
+			    innerRoll  =  Random.Range(1,100);
 				
 			}	
 				
@@ -317,7 +316,7 @@ public class GachaManager : MonoBehaviour
 				
 				// Inner roll bands: 1-5 wicket, 6-30 dot, 31-45 one, 46-60 two, 61-70 three, 71-75
 				// four, 76-85 no-ball, 86-95 extra spin, 96-99 six.
-				if(Tspieff<=5)
+				if(innerRoll<=5)
 				{   
 					gachaOutput="Wicket";
 					// A wicket wipes all remaining balls, which ends the round through the popup
@@ -337,13 +336,13 @@ public class GachaManager : MonoBehaviour
 							GameObject.Find("right_Eye").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_WICKET");					
 							
 				}
-				else if(Tspieff>5 && Tspieff<=30)
+				else if(innerRoll>5 && innerRoll<=30)
 				{   
 					gachaOutput="0Run";
 					GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_0RUN");
 				
 				}
-				else if(Tspieff>30 && Tspieff<=45)
+				else if(innerRoll>30 && innerRoll<=45)
 				{   
 					gachaOutput="1Run";
 					totlaRunsGains = totlaRunsGains + 1;
@@ -352,14 +351,14 @@ public class GachaManager : MonoBehaviour
 				
 				
 				}
-				else if(Tspieff>45 && Tspieff<=60)
+				else if(innerRoll>45 && innerRoll<=60)
 				{   
 					gachaOutput="2Runs";
 					totlaRunsGains = totlaRunsGains + 2;
 					GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_2RUNS");
 		
 				}
-				else if(Tspieff>60 && Tspieff<=70)
+				else if(innerRoll>60 && innerRoll<=70)
 				{   
 					gachaOutput="3Runs";
 					totlaRunsGains = totlaRunsGains + 3;
@@ -367,7 +366,7 @@ public class GachaManager : MonoBehaviour
 					GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_3RUNS");
 				
 				}
-				else if(Tspieff>70 && Tspieff<=75)
+				else if(innerRoll>70 && innerRoll<=75)
 				{   
 					gachaOutput="Four Runs";
 					MySound.playCommentary(SOUND_CLIP.GACHA_FOUR, transform, false);
@@ -375,7 +374,7 @@ public class GachaManager : MonoBehaviour
 					GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_4RUNS");
 					Instantiate(Fire_Work);
 				}
-				else if(Tspieff>75 && Tspieff<=85)
+				else if(innerRoll>75 && innerRoll<=85)
 				{   
 					gachaOutput="TEX_NO_BALL";
 					totlaRunsGains = totlaRunsGains +1;
@@ -390,7 +389,7 @@ public class GachaManager : MonoBehaviour
 					GameObject.Find("right_Eye").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_COIN");					
 							
 				}
-				else if(Tspieff>85 && Tspieff<=95)
+				else if(innerRoll>85 && innerRoll<=95)
 				{   
 					gachaOutput="TEX_EXTRA_SPIN";
 					
@@ -415,13 +414,13 @@ public class GachaManager : MonoBehaviour
 					Instantiate(Fire_Work);
 				}
 			}
-			else if(spinOutCome>90 && spinOutCome<=98)
+			else if(outerRoll>90 && outerRoll<=98)
 			{
-				int Tspieff  =  Random.Range(1,100);
+				int innerRoll  =  Random.Range(1,100);
 				GameObject.Find("left_Eye").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_COIN");
 				GameObject.Find("right_Eye").GetComponent<Renderer>().material.mainTexture =(Texture2D)Resources.Load ("TEXTURES/TEX_COIN");
 				
-				if(Tspieff<=85)
+				if(innerRoll<=85)
 				{   
 					gachaOutput="TEX_NO_BALL_1_RUN";
 					// These no-ball bands each add one more run than the name's run count, as the
@@ -433,7 +432,7 @@ public class GachaManager : MonoBehaviour
 					
 							
 				}
-				else if(Tspieff>85 && Tspieff<=90)
+				else if(innerRoll>85 && innerRoll<=90)
 				{   
 					gachaOutput="TEX_NO_BALL_2_RUN";
 					totlaRunsGains = totlaRunsGains + 3;
@@ -443,7 +442,7 @@ public class GachaManager : MonoBehaviour
 				
 				
 				}
-				else if(Tspieff>90 && Tspieff<=97)
+				else if(innerRoll>90 && innerRoll<=97)
 				{   
 					gachaOutput="TEX_NO_BALL_3_RUN";
 					totlaRunsGains = totlaRunsGains + 4;

@@ -121,17 +121,17 @@ public class Joystick : MonoBehaviour
             try
             {
                 // create an array of all joystick objects
-                GameObject[] wtf = GameObject.FindGameObjectsWithTag(Joystick.joysticksTag);
-                joysticks = new List<Joystick>(wtf.Length);
+                GameObject[] joystickObjects = GameObject.FindGameObjectsWithTag(Joystick.joysticksTag);
+                joysticks = new List<Joystick>(joystickObjects.Length);
                 // create a new list of the joystick components on the array objects
-                foreach (GameObject go in wtf)
+                foreach (GameObject go in joystickObjects)
                 {
-                    Joystick foo = go.GetComponent<Joystick>();
-                    if (foo == null)
+                    Joystick joystick = go.GetComponent<Joystick>();
+                    if (joystick == null)
                     {
                         throw new NullReferenceException("Joystick gameObject found without a suitable Joystick component.");
                     }
-                    joysticks.Add(foo);
+                    joysticks.Add(joystick);
                 }
                 enumeratedJoysticks = true;
             }

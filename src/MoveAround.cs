@@ -128,9 +128,9 @@ public class MoveAround : MonoBehaviour {
 			angle = MAX_ANGLE + angle;
 		}
 		angle = angle;
-		if (angle >= 360f)
+		if (angle >= MAX_ANGLE)
 		{
-			angle -= 360f;
+			angle -= MAX_ANGLE;
 		}
 		return angle;
 	}

@@ -97,9 +97,9 @@ public class RightJoystick : MonoBehaviour {
 			degreeangle = MAX_ANGLE + degreeangle;
 		}
 		degreeangle = degreeangle;
-		if (degreeangle >= 360f)
+		if (degreeangle >= MAX_ANGLE)
 		{
-			degreeangle -= 360f;
+			degreeangle -= MAX_ANGLE;
 		}
 		return degreeangle;
 	}

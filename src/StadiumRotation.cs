@@ -112,8 +112,8 @@ public class StadiumRotation : MonoBehaviour {
 	void Rotatecamera()
 	{
 		// Sign of the per-frame yaw; rotation speed is _Speed degrees per second.
-		float angle = _ClockWise ? 1 : -1;
-		mMainMenuCamera.transform.Rotate(Vector3.up, _Speed*Time.deltaTime*(angle));
+		float direction = _ClockWise ? 1 : -1;
+		mMainMenuCamera.transform.Rotate(Vector3.up, _Speed*Time.deltaTime*(direction));
 	}
 
 	private bool IsStopLoadScence()
@@ -170,7 +170,7 @@ public class StadiumRotation : MonoBehaviour {
 	}
 
 
-	private void SceneManager_sceneLoaded (Scene scene, LoadSceneMode arg1)
+	private void SceneManager_sceneLoaded (Scene scene, LoadSceneMode mode)
 	{
 
 		// Reacts only to stadium scenes; other loaded scenes are ignored.

@@ -108,7 +108,7 @@ public class SwipeControl{
 	{
 		touchEndPos = t.position;	
 		
-		Vector2 swipeAngle = (touchEndPos - touchStartPos);
+		Vector2 swipeDelta = (touchEndPos - touchStartPos);
 		
 		float swipeLength = Vector2.Distance(touchStartPos,touchEndPos);
 		
@@ -122,7 +122,7 @@ public class SwipeControl{
 			
 			if(!GameManager.SharedInstance.isButtonMode && !GameManager.SharedInstance.isFunMode)
 			{
-				swipeAngle = touchEndPos - touchStartPos;
+				swipeDelta = touchEndPos - touchStartPos;
 			}
 		}
 		else
@@ -130,7 +130,7 @@ public class SwipeControl{
 			SwipeTrail.SharedInstance.setSwipeTrailEffect(touchStartPos, touchEndPos, true);
 		}
 		
-		float rotation = Mathf.Atan2 (swipeAngle.y, swipeAngle.x);
+		float rotation = Mathf.Atan2 (swipeDelta.y, swipeDelta.x);
 		
 		float angle = rotation * Mathf.Rad2Deg;
 		
@@ -418,10 +418,7 @@ public class SwipeControl{
 	
 	public void setLaftAngle (float Min, float Max)
 	{
-		float angleMin = Min;
-		float angleMax = Max;
-		
-		float angle = Random.Range(angleMin,angleMax);
+		float angle = Random.Range(Min,Max);
 		
 		// Keeps the yaw already set and replaces only the pitch.
 		SwipeIndicator.rotation = Quaternion.Euler(angle, SwipeIndicator.rotation.eulerAngles.y, 0);
