@@ -92,10 +92,10 @@ public partial class GameManager : MonoBehaviour
 			if (scrollVelocity_PlayerScoreCardBowling != 0.0f)
 			{
 				// slowly decrease velocity towards 0 over 1/2 a second
-				float t = (Time.realtimeSinceStartup - timeTouchPhaseEnded_PlayerScoreCardBowling) / 0.5f;
+				float t = (Time.realtimeSinceStartup - timeTouchPhaseEnded_PlayerScoreCardBowling) / inertiaDuration_PlayerScoreCardBowling;
 				float currentScrollVelocity = Mathf.Lerp(scrollVelocity_PlayerScoreCardBowling, 0, t);
 				scrollPosition_PlayerScoreCardBowling.y += currentScrollVelocity * Time.unscaledDeltaTime;
-				if (t >= 0.5f)
+				if (t >= inertiaDuration_PlayerScoreCardBowling)
 					scrollVelocity_PlayerScoreCardBowling = 0.0f;
 			}
 			return;
@@ -138,11 +138,10 @@ public partial class GameManager : MonoBehaviour
 	int TouchToRowIndex_PlayerScoreCardBowling(Vector2 touchPos)
 	{
 		// rotate to client pos
-		var clientHeight = 640.0f;
         // Touch positions count up from the bottom of the screen while GUI rows count down from
         // the top, so the y value is flipped against a 640-high client area. A touch at y = 600
         // becomes 40 before the scroll offset and margins are applied.
-        float yPos = clientHeight - touchPos.y;
+        float yPos = 640.0f - touchPos.y;
 		yPos +=  scrollPosition_PlayerScoreCardBowling.y;
 		yPos -= windowMargin_PlayerScoreCardBowling.y;
 		yPos -= listMargin_PlayerScoreCardBowling.y;

@@ -414,7 +414,7 @@ public partial class GameManager : MonoBehaviour {
 			PlayerPrefs.SetInt(DataPrefix+"opponentTeamIndex",opponentTeamIndex);
 			// The event is picked by adding OverIndex (0 to 4) to QUICK_MATCH_OVER_1, so the five
 			// over events must stay consecutive in ANALYTICS_EVENTS.
-			FlurryIntegration.SharedInstance.LogEventsFlurry(""+(ANALYTICS_EVENTS)(ANALYTICS_EVENTS.QUICK_MATCH_OVER_1+OverIndex));
+			FlurryIntegration.SharedInstance.LogEventsFlurry(""+(ANALYTICS_EVENTS.QUICK_MATCH_OVER_1+OverIndex));
 
 			GroundIndex=0;
 			PlayerTeam = GetTeamInfo(playerTeamIndex);

@@ -183,17 +183,17 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		
-        int achivementobtn = 0;
-        int settingsbtn = 0;
+        int settingsButtonY = 0;
+        int settingsTextY = 0;
         int storebtn = 0;
-        int learnposition = 0;
+        int storeTextY = 0;
         bool leadershowFlag = false;
 
-        achivementobtn = 184;
+        settingsButtonY = 184;
 
-        settingsbtn = 279;
+        settingsTextY = 279;
         storebtn = 333;
-        learnposition = 430;
+        storeTextY = 430;
         leadershowFlag = true;
 
 		//learning button
@@ -206,15 +206,15 @@ public partial class GameManager : MonoBehaviour
 		}
 		
 		//settings Button
-		gui.DrawTexture(849, settingsbtn, 80, 23 ,IMAGE_TYPE.TEXT_SETTINGS_MENU);
-		if (gui.Button(850, achivementobtn, 77, 76, IMAGE_TYPE.BTN_SETTINGS_NORMAL, IMAGE_TYPE.BTN_SETTINGS_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
+		gui.DrawTexture(849, settingsTextY, 80, 23 ,IMAGE_TYPE.TEXT_SETTINGS_MENU);
+		if (gui.Button(850, settingsButtonY, 77, 76, IMAGE_TYPE.BTN_SETTINGS_NORMAL, IMAGE_TYPE.BTN_SETTINGS_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{
             AdmobAdapter.Instance.ShowInterstitialAtSettings();
 			GameStates.SetCurrent_State_TO(GAME_STATE.SETTINGS);
 		}
 		
 		//store button
-		gui.DrawTexture(864, learnposition, 48, 23,IMAGE_TYPE.TEXT_STORE_MENU);
+		gui.DrawTexture(864, storeTextY, 48, 23,IMAGE_TYPE.TEXT_STORE_MENU);
 		if (gui.Button(847, storebtn, 77, 76, IMAGE_TYPE.BTN_STORE_NORMAL, IMAGE_TYPE.BTN_STORE_ACTIVE, false, null) && !GUIManager.SharedInstance.store_popup_exit && currentPopUp == POP_TYPE.NONE)
 		{
             AdmobAdapter.Instance.ShowInterstitialAtStore();

@@ -195,9 +195,9 @@ public partial class GameManager : MonoBehaviour
 
         // Ground images and ground-name images are fixed IMAGE_TYPE values starting at 426 and
         // 429, offset by TourGroundIndex.
-        gui.DrawTexture(138, 200, 689, 215, (IMAGE_TYPE)(426 + TourGroundIndex));
+        gui.DrawTexture(138, 200, 689, 215, (IMAGE_TYPE)((int)IMAGE_TYPE.TEX_GROUND1_NEWTAFFORD + TourGroundIndex));
 
-        gui.DrawTexture(333, 440, 284, 30, (IMAGE_TYPE)(429 + TourGroundIndex));
+        gui.DrawTexture(333, 440, 284, 30, (IMAGE_TYPE)((int)IMAGE_TYPE.TEX_GROUND1_NAME_NEWTAFFORD + TourGroundIndex));
 
         //story status bar
         gui.DrawTexture(498, 0, 681, 42, IMAGE_TYPE.TEX_STRIP_POWERUP);
@@ -317,9 +317,9 @@ public partial class GameManager : MonoBehaviour
     void PauseMenu()
     {
         bool canShowLeaderBoard = false;
-        int achievementX = 0, achievementY = 0;
-        achievementX = 505;
-        achievementY = 446;
+        int mainMenuButtonX = 0, mainMenuButtonY = 0;
+        mainMenuButtonX = 505;
+        mainMenuButtonY = 446;
         canShowLeaderBoard = true;
         // Called every frame the pause menu is drawn, so time and sound stay stopped for as long
         // as it is open.
@@ -390,17 +390,17 @@ public partial class GameManager : MonoBehaviour
 
             // The leaderboard button moves to the bottom-left slot in tournaments, where
             // scoreboard and achievements are not shown.
-            int achievementLeft = 505, achievementTop = 264;
+            int leaderboardButtonX = 505, leaderboardButtonY = 264;
             if (isPlayingIPL || isPlayingWeekly_Tournament)
             {
-                achievementLeft = 175; achievementTop = 446;
+                leaderboardButtonX = 175; leaderboardButtonY = 446;
             }
 
 
             if (canShowLeaderBoard)
             {
                 // Leaderboard Button 
-                if (gui.Button(achievementLeft, achievementTop, 240, 68, IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_ACTIVE))
+                if (gui.Button(leaderboardButtonX, leaderboardButtonY, 240, 68, IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_NORMAL, IMAGE_TYPE.BTN_PAUSE_LEADERBOARD_ACTIVE))
                 {
 
                     if (!GameSocialAdapter.Instance.Authenicated)
@@ -417,7 +417,7 @@ public partial class GameManager : MonoBehaviour
             else
             {
                 // canShowLeaderBoard is always set to true above, so this branch does not run.
-                achievementX = achievementLeft; achievementY = achievementTop;
+                mainMenuButtonX = leaderboardButtonX; mainMenuButtonY = leaderboardButtonY;
 
             }
             if (gui.Button(505, 356, 240, 68, IMAGE_TYPE.BTN_PAUSE_HELP_NORMAL, IMAGE_TYPE.BTN_PAUSE_HELP_ACTIVE))
@@ -442,7 +442,7 @@ public partial class GameManager : MonoBehaviour
             }
             // The Android back key counts as Main Menu. The flag is cleared so the same press is
             // not handled again on the next frame.
-            if (gui.Button(achievementX, achievementY, 240, 68, IMAGE_TYPE.BTN_PAUSE_MAIN_MENU_NORMAL, IMAGE_TYPE.BTN_PAUSE_MAIN_MENU_ACTIVE) || gui.isBackKeyPressed)
+            if (gui.Button(mainMenuButtonX, mainMenuButtonY, 240, 68, IMAGE_TYPE.BTN_PAUSE_MAIN_MENU_NORMAL, IMAGE_TYPE.BTN_PAUSE_MAIN_MENU_ACTIVE) || gui.isBackKeyPressed)
             {
                 if (TapControl.SharedInstance.checkTap)
                 {
@@ -615,13 +615,13 @@ public partial class GameManager : MonoBehaviour
             if (scrollVelocity_PlayerScoreCard != 0.0f)
             {
                 // slowly decrease velocity towards 0
-                float t = (Time.realtimeSinceStartup - timeTouchPhaseEnded_PlayerScoreCard) / 0.5f;
+                float t = (Time.realtimeSinceStartup - timeTouchPhaseEnded_PlayerScoreCard) / inertiaDuration_PlayerScoreCard;
                 float frameVelocity = Mathf.Lerp(scrollVelocity_PlayerScoreCard, 0, t);
                 // Eases the list off after release: t is the fraction of a half-second since the
                 // finger lifted, so the velocity lerps to zero over 0.5 s. Clearing velocity at t
                 // >= 0.5 happens at the same instant the lerp reaches zero.
                 scrollPosition_PlayerScoreCard.y += frameVelocity * Time.unscaledDeltaTime;
-                if (t >= 0.5f)
+                if (t >= inertiaDuration_PlayerScoreCard)
                     scrollVelocity_PlayerScoreCard = 0.0f;
             }
         }

@@ -123,7 +123,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		GUI.enabled = true;
 		// A push message closes on the first mouse press anywhere, not only on the OK button.
-		if (_currentPopUp == POP_TYPE.PUSHMESSAGE && Input.GetMouseButtonDown((int)0))
+		if (_currentPopUp == POP_TYPE.PUSHMESSAGE && Input.GetMouseButtonDown(0))
 		{
 			isTryToConnectServer = false;
 			currentPopUp = POP_TYPE.NONE;
@@ -466,7 +466,6 @@ public partial class GameManager : MonoBehaviour
 
 		int i, j;
 		TotalStar = starValue;
-		int k = index;
 		// Lights stars 1..starValue on child `index` of the selected league's sub-challenge list.
 		// Values outside 1..3 light none. The outer loop repeats the same work 15 times, so the
 		// result depends only on starValue.
@@ -481,11 +480,11 @@ public partial class GameManager : MonoBehaviour
 						{
 							case 1:
 
-								subChallange1Object.transform.GetChild(k).transform.Find("Lock").transform.Find("titleStar" + l).gameObject.SetActive(true);
+								subChallange1Object.transform.GetChild(index).transform.Find("Lock").transform.Find("titleStar" + l).gameObject.SetActive(true);
 								break;
 							case 2:
 
-								subChallange2Object.transform.GetChild(k).transform.Find("Lock").transform.Find("titleStar" + l).gameObject.SetActive(true);
+								subChallange2Object.transform.GetChild(index).transform.Find("Lock").transform.Find("titleStar" + l).gameObject.SetActive(true);
 								break;
 						}
 				}

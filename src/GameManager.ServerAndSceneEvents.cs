@@ -137,7 +137,7 @@ public partial class GameManager : MonoBehaviour
         SceneManager.sceneUnloaded += SceneManager_sceneUnloaded;
     }
 
-    private void SceneManager_sceneLoaded(Scene scene, LoadSceneMode arg1)
+    private void SceneManager_sceneLoaded(Scene scene, LoadSceneMode mode)
     {
         if(scene.name == "MainMenu")
         {

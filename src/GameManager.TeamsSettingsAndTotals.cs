@@ -822,7 +822,7 @@ public partial class GameManager : MonoBehaviour
 	
 	public void GetTotalRuns()
 	{
-		int _previousTotalRuns = Total_Runs;
+		int previousTotalRuns = Total_Runs;
 		if(isBattingOnly)
 		{
 			Total_Runs += CurrentMatchRuns;
@@ -837,7 +837,7 @@ public partial class GameManager : MonoBehaviour
 		PlayerPrefs.SetInt("Total_Runs", Total_Runs);
 		
 		// A star is added only on the call where the total first goes over 5000.
-		if(_previousTotalRuns <= 5000 && Total_Runs > 5000)
+		if(previousTotalRuns <= 5000 && Total_Runs > 5000)
 		{
 			StarCount++;
 		}
