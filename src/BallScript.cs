@@ -46,7 +46,7 @@ public class BallScript : MonoBehaviour
     [HideInInspector]
     public string shotAccuracyLabel;
 
-    float tempSpeed;
+    float initialSpeed;
     public float shotPowerPercent;
 
     public Transform WicketKeeperGlovesPosition;
@@ -90,7 +90,7 @@ public class BallScript : MonoBehaviour
         this.BallCursor = GameObject.FindGameObjectWithTag("Ball_Cursor").transform;
         target = BallCursor;
         useTranslate = -1;
-        tempSpeed = speed;
+        initialSpeed = speed;
     }
 
     public static BallScript SharedInstance
@@ -522,7 +522,7 @@ public class BallScript : MonoBehaviour
 
         transform.GetComponent<Rigidbody>().isKinematic = true;
         this.BallCursor.GetChild(0).GetComponent<Renderer>().enabled = InGamecontroller.SharedInstance.isPlayerBatting ? false : true;
-        speed = tempSpeed;
+        speed = initialSpeed;
         Fielder.fieldingActivated = false;
         Accuracy_Ball.position = new Vector3(Accuracy_Ball.position.x, Accuracy_Ball.position.y, -29.46f);
         shotAccuracyType = SHOT_ACCURACY.NONE;
@@ -755,8 +755,8 @@ public class BallScript : MonoBehaviour
     {
         if (InGamecontroller.SharedInstance.isLaftShot && !GameManager.SharedInstance.isFunMode)
         {
-            int sayVal = Random.Range(0, 100);
-            if (sayVal < 20)
+            int slowMotionRoll = Random.Range(0, 100);
+            if (slowMotionRoll < 20)
             {
                 Batsman_Slow_Animation.batsManSlow.SetActive(true);
                 BatsmanScript.SharedInstance.isShowSlowMotionShot = false;

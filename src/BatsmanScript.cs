@@ -87,7 +87,7 @@ public class BatsmanScript : MonoBehaviour
     /// True only for shot states. It makes setCurrentStateTo capture the ball start point, arm the
     /// return animation and compute the collider distance that SetShotspeed divides by.
     /// </summary>
-    bool queuesReverseShot;
+    bool isShotState;
     public Mesh FlipMesh;
     public Mesh NormalMesh;
     public SkinnedMeshRenderer skinnedMeshRenderer;
@@ -853,7 +853,7 @@ public class BatsmanScript : MonoBehaviour
         // currentState is assigned before any early return below. A refused RUN or CANCEL_RUN
         // still leaves currentState changed, with the previous delegate and clip kept.
         currentState = state;
-        queuesReverseShot = false;
+        isShotState = false;
         isShotButtonVisible = false;
         // Every state change marks the bat position as used. setopponentState clears this after
         // the call for some shots, so that clear must come after this line.
@@ -925,7 +925,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.BYE_AREA:
                 _currentState = new CurrentState(byeArea);
-                queuesReverseShot = true;
+                isShotState = true;
                 // Shot clips are tracked by normalizedTime. animationLength is the fraction of the
                 // clip reached when the ball arrives, and batOffLength is 0.15 less (0.678 - 0.15
                 // = 0.528 here).
@@ -940,7 +940,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.LEG_GLANCE:
                 _currentState = new CurrentState(legGlance);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.642f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -948,7 +948,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.LEG_GLANCE_BOUNCE:
                 _currentState = new CurrentState(legGlanceBounce);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.547f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -956,7 +956,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.HOOK:
                 _currentState = new CurrentState(hook);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.81f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -964,7 +964,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.HOOK_BOUNCE:
                 _currentState = new CurrentState(hookBounce);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.484f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -972,7 +972,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.PULL:
                 _currentState = new CurrentState(pull);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.81f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -980,7 +980,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.PULL_BOUNCE:
                 _currentState = new CurrentState(pullBounce);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.502f;
                 // This bounce variant uses a fixed 0.471 instead of animationLength - 0.15, which
                 // would be 0.352.
@@ -994,7 +994,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.BIG_SHOT:
                 _currentState = new CurrentState(bigShot);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.663f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1003,7 +1003,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.ON_DRIVE:
                 _currentState = new CurrentState(onDrive);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.509f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1011,7 +1011,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.STRAIGHT_DRIVE:
                 _currentState = new CurrentState(straightDrive);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.575f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1019,7 +1019,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.OFF_DRIVE:
                 _currentState = new CurrentState(offDrive);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.435f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1027,7 +1027,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.COVER_DRIVE:
                 _currentState = new CurrentState(coverDrive);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.525f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1035,7 +1035,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.FRONTFOOT_COVER_DRIVE:
                 _currentState = new CurrentState(frontFootCoverDrive);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.704f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1043,7 +1043,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.FRONTFOOT_OFF_DRIVE:
                 _currentState = new CurrentState(frontFootOffDrive);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.689f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1051,7 +1051,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.SCOOP:
                 _currentState = new CurrentState(scoop);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.536f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1059,7 +1059,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.SQUARE_CUT:
                 _currentState = new CurrentState(squareCut);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.718f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1067,7 +1067,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.SQUARE_CUT_BOUNCE:
                 _currentState = new CurrentState(squareCutBounce);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.565f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1075,7 +1075,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.UPPER_CUT:
                 _currentState = new CurrentState(upperCut);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.549f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1083,7 +1083,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.LATE_CUT:
                 _currentState = new CurrentState(lateCut);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.809f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1091,7 +1091,7 @@ public class BatsmanScript : MonoBehaviour
                 break;
             case BATSMAN_STATES.LATE_CUT_BOUNCE:
                 _currentState = new CurrentState(lateCutBounce);
-                queuesReverseShot = true;
+                isShotState = true;
                 animationLength = 0.561f;
                 batOffLength = (animationLength - 0.15f);
                 animationShotSpeed = 0;
@@ -1242,7 +1242,7 @@ public class BatsmanScript : MonoBehaviour
         // Read after the state change, so the direction belongs to the swipe or joystick input
         // that triggered it.
         shotDirection = objSwipe.getSwipeDirection();
-        if (queuesReverseShot)
+        if (isShotState)
         {
             BallScript.SharedInstance.setShotAccuracyType();
             if (!InGamecontroller.SharedInstance.isPlayerBatting)

@@ -153,8 +153,8 @@ public partial class InGamecontroller : MonoBehaviour
 		{
 			// Legal balls bowled so far. The run rate is runs per 6 legal balls. Example: 30 runs
 			// after 2 overs and 3 balls gives 30 / 15 * 6 = 12.
-			float num = (float)(6 * this.NoOfOversDone) + (float)this.goodBallCnt;
-			this.RunRate = (float)this.CurrentMatchRuns / num * 6f;
+			float legalBalls = (float)(6 * this.NoOfOversDone) + (float)this.goodBallCnt;
+			this.RunRate = (float)this.CurrentMatchRuns / legalBalls * 6f;
 		}
 	}
 
@@ -168,52 +168,52 @@ public partial class InGamecontroller : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the final streak of consecutive 1s counts, because any other value resets `num`. Each
+	/// Only the final streak of consecutive 1s counts, because any other value resets `streak`. Each
 	/// full three in that streak adds one hat-trick. Example: 1,1,0,1,1,1,1,1,1,1 ends in a streak
 	/// of 7, so `HatrickCount` is 7 / 3 = 2.
 	/// </summary>
 	private void checkForHatrick()
 	{
-		int num = 0;
-		foreach (int num2 in this.WicketSequenceList)
+		int streak = 0;
+		foreach (int entry in this.WicketSequenceList)
 		{
-			if (num2 == 1)
+			if (entry == 1)
 			{
-				num++;
+				streak++;
 			}
 			else
 			{
-				num = 0;
+				streak = 0;
 			}
 		}
 		// Integer division, so a streak of 2 gives 0.
-		this.HatrickCount = num / 3;
+		this.HatrickCount = streak / 3;
 	}
 
 	public void checkForFoursHatrick()
 	{
-		int num = 0;
-		foreach (int num2 in this.FourSequenceList)
+		int streak = 0;
+		foreach (int entry in this.FourSequenceList)
 		{
-			if (num2 == 1)
+			if (entry == 1)
 			{
-				num++;
-				if (num % 3 == 0)
+				streak++;
+				if (streak % 3 == 0)
 				{
 					this.Temp4sHattrik++;
 				}
 			}
 			else
 			{
-				num = 0;
+				streak = 0;
 			}
 		}
-		this.Temp4sHattrik = num / 3;
-		if (num < 4)
+		this.Temp4sHattrik = streak / 3;
+		if (streak < 4)
 		{
 			this.FourHatrickCount += this.Temp4sHattrik;
 		}
-		else if (num == 6)
+		else if (streak == 6)
 		{
 			this.FourHatrickCount++;
 		}
@@ -221,28 +221,28 @@ public partial class InGamecontroller : MonoBehaviour
 
 	public void checkForSixHatrick()
 	{
-		int num = 0;
-		foreach (int num2 in this.SixSequenceList)
+		int streak = 0;
+		foreach (int entry in this.SixSequenceList)
 		{
-			if (num2 == 1)
+			if (entry == 1)
 			{
-				num++;
-				if (num % 3 == 0)
+				streak++;
+				if (streak % 3 == 0)
 				{
 					this.Temp6sHattrik++;
 				}
 			}
 			else
 			{
-				num = 0;
+				streak = 0;
 			}
 		}
-		this.Temp6sHattrik = num / 3;
-		if (num < 4)
+		this.Temp6sHattrik = streak / 3;
+		if (streak < 4)
 		{
 			this.SixHatrickCount += this.Temp6sHattrik;
 		}
-		else if (num == 6)
+		else if (streak == 6)
 		{
 			this.SixHatrickCount++;
 		}
@@ -317,23 +317,23 @@ public partial class InGamecontroller : MonoBehaviour
 			// The number of legal balls bowled in the innings, used as the deadline for the
 			// quick-scoring achievements. For example, RAISE_TO_BAT needs 50 runs within the first
 			// 10 legal balls.
-			int num = this.NoOfOversDone * 6 + this.goodBallCnt;
-			if (this.Check_RAISE_TO_BAT && num <= 10 && this.CurrentMatchRuns >= 50)
+			int legalBalls = this.NoOfOversDone * 6 + this.goodBallCnt;
+			if (this.Check_RAISE_TO_BAT && legalBalls <= 10 && this.CurrentMatchRuns >= 50)
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RAISE_TO_BAT);
 				this.Check_RAISE_TO_BAT = false;
 			}
-			if (this.Check_QUICK_HITTER && num <= 20 && this.CurrentMatchRuns >= 50)
+			if (this.Check_QUICK_HITTER && legalBalls <= 20 && this.CurrentMatchRuns >= 50)
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.QUICK_HITTER);
 				this.Check_QUICK_HITTER = false;
 			}
-			if (this.Check_RUN_MACHINE && num <= 40 && this.CurrentMatchRuns >= 100)
+			if (this.Check_RUN_MACHINE && legalBalls <= 40 && this.CurrentMatchRuns >= 100)
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RUN_MACHINE);
 				this.Check_RUN_MACHINE = false;
 			}
-			if (this.isPlayerBatting && this.Check_MASTER_BLASTER && num <= 25 && this.CurrentMatchRuns >= 100)
+			if (this.isPlayerBatting && this.Check_MASTER_BLASTER && legalBalls <= 25 && this.CurrentMatchRuns >= 100)
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.MASTER_BLASTER);
 				this.Check_MASTER_BLASTER = false;
@@ -413,8 +413,8 @@ public partial class InGamecontroller : MonoBehaviour
 		this.inningChange = true;
 		// Who bats is toggled from the value stored under `DataPrefix`, not from the field. The
 		// stored value is then overwritten with the new side.
-		bool flag = PlayerPrefs.GetInt(this.DataPrefix + "isPlayerBatting") != 0;
-		this.isPlayerBatting = !flag;
+		bool wasPlayerBatting = PlayerPrefs.GetInt(this.DataPrefix + "isPlayerBatting") != 0;
+		this.isPlayerBatting = !wasPlayerBatting;
 		PlayerPrefs.SetInt(this.DataPrefix + "isPlayerBatting", (!this.isPlayerBatting) ? 0 : 1);
 		BowlerScript.SharedInstance.BowlerObject = null;
 		BatsmanScript.SharedInstance.BatsmanObject = null;
@@ -545,7 +545,7 @@ public partial class InGamecontroller : MonoBehaviour
 	/// </summary>
 	private void calculateCoinsEarned()
 	{
-		int[] array = new int[]
+		int[] coinRewards = new int[]
 		{
 			75,
 			100,
@@ -559,15 +559,15 @@ public partial class InGamecontroller : MonoBehaviour
 		};
 		if (this.RunRate <= 5f)
 		{
-			GameManager.SharedInstance.updateTotalcoinsEarned(array[PlayerPrefs.GetInt("DifficultyIndex") * 3]);
+			GameManager.SharedInstance.updateTotalcoinsEarned(coinRewards[PlayerPrefs.GetInt("DifficultyIndex") * 3]);
 		}
 		else if (this.RunRate > 5f && this.RunRate <= 10f)
 		{
-			GameManager.SharedInstance.updateTotalcoinsEarned(array[PlayerPrefs.GetInt("DifficultyIndex") * 3 + 1]);
+			GameManager.SharedInstance.updateTotalcoinsEarned(coinRewards[PlayerPrefs.GetInt("DifficultyIndex") * 3 + 1]);
 		}
 		else if (this.RunRate > 10f)
 		{
-			GameManager.SharedInstance.updateTotalcoinsEarned(array[PlayerPrefs.GetInt("DifficultyIndex") * 3 + 2]);
+			GameManager.SharedInstance.updateTotalcoinsEarned(coinRewards[PlayerPrefs.GetInt("DifficultyIndex") * 3 + 2]);
 		}
 	}
 
@@ -703,47 +703,47 @@ public partial class InGamecontroller : MonoBehaviour
 	/// </summary>
 	public void ActivateNearFielder()
 	{
-		float num = float.PositiveInfinity;
-		int num2 = -1;
+		float nearestDistance = float.PositiveInfinity;
+		int nearestIndex = -1;
 		for (int i = 0; i < this.Fielders.Length; i++)
 		{
 			if (this.Fielders[i] != null && this.Fielders[i].Bowler == null)
 			{
-				float num3 = Vector3.Distance(this.Fielders[i].transform.position, BallScript.SharedInstance.transform.position);
-				if (num3 < num)
+				float distance = Vector3.Distance(this.Fielders[i].transform.position, BallScript.SharedInstance.transform.position);
+				if (distance < nearestDistance)
 				{
-					num = num3;
-					num2 = i;
+					nearestDistance = distance;
+					nearestIndex = i;
 				}
 			}
 		}
-		if (this.FielderIndexPrev != num2)
+		if (this.FielderIndexPrev != nearestIndex)
 		{
 			if (this.FielderIndexPrev != -1)
 			{
 				this.Fielders[this.FielderIndexPrev].activate = false;
 			}
-			this.FielderIndexPrev = num2;
-			this.Fielders[num2].activate = true;
+			this.FielderIndexPrev = nearestIndex;
+			this.Fielders[nearestIndex].activate = true;
 		}
 	}
 
 	/// <summary>
-	/// `num` advances only for non-bowler fielders, so those fielders take the children of the
+	/// `positionIndex` advances only for non-bowler fielders, so those fielders take the children of the
 	/// chosen formation in order. Right-handed batsmen use the formation offset by half the length
 	/// of `FieldingPositions`.
 	/// </summary>
 	public void spawnFielders()
 	{
 		int i = 0;
-		int num = 0;
+		int positionIndex = 0;
 		while (i < this.Fielders.Length)
 		{
 			if (this.Fielders[i] != null)
 			{
 				if (this.Fielders[i].Bowler == null)
 				{
-					this.Fielders[i].IdlePosition = this.FieldingPositions[((BatsmanScript.SharedInstance.batsManType != BATSMAN_TYPE.LH_BATSMAN) ? (this.FieldingIndex + this.FieldingPositions.Length / 2) : this.FieldingIndex)].GetChild(num++).position;
+					this.Fielders[i].IdlePosition = this.FieldingPositions[((BatsmanScript.SharedInstance.batsManType != BATSMAN_TYPE.LH_BATSMAN) ? (this.FieldingIndex + this.FieldingPositions.Length / 2) : this.FieldingIndex)].GetChild(positionIndex++).position;
 				}
 				this.Fielders[i].StartFielder();
 			}

@@ -60,9 +60,9 @@ public partial class InGamecontroller : MonoBehaviour
 			// are instantiated, so the toss umpire is drawn with this texture.
 			umpireMaterial = Resources.Load ("Materials/Cricket_Umpire_01")as Material;
 			umpireMaterial.mainTexture = Resources.Load ("TEXTURES/CricketTeamTextures/Umpire/Cricket_Umpire") as Texture2D;
-			TossUmpireObject = Instantiate (Resources.Load ("Toss/Toss - Umpire") as GameObject)as GameObject;
-			TossPlayerCaptain = Instantiate (Resources.Load ("Toss/Toss - Player_Captain") as GameObject)as GameObject;
-			TossOpponentCaptain = Instantiate (Resources.Load ("Toss/Toss -Opponent_Captain") as GameObject)as GameObject;
+			TossUmpireObject = Instantiate (Resources.Load ("Toss/Toss - Umpire") as GameObject);
+			TossPlayerCaptain = Instantiate (Resources.Load ("Toss/Toss - Player_Captain") as GameObject);
+			TossOpponentCaptain = Instantiate (Resources.Load ("Toss/Toss -Opponent_Captain") as GameObject);
 			setTeamTextures ();
 			CameraManager.SharedInstance.setCurrentCameraTypeTo (CAMERA_TYPES.TOSS_CAMERA);
 			_currentState = TossScreen;
@@ -289,7 +289,7 @@ public partial class InGamecontroller : MonoBehaviour
 			// tutorial has been dismissed, and ShowControlBattingTutorial is still at its default
 			// of 0.
 			if (isPlayerBatting && PlayerPrefs.GetInt ("showBattingtutorial") != 0 && PlayerPrefs.GetInt ("ShowControlBattingTutorial", 0) == 0) {
-				GameObject Tutorial = Instantiate (Resources.Load ("Prefabs/Tutorial/PfTutorial") as GameObject) as GameObject;
+				GameObject Tutorial = Instantiate (Resources.Load ("Prefabs/Tutorial/PfTutorial") as GameObject);
 				GameManager.SharedInstance._IsBattingTutorialShown = true;
 				Debug.LogError ("Show Tutorial");
 			}

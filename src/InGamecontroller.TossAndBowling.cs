@@ -15,9 +15,9 @@ public partial class InGamecontroller : MonoBehaviour
 								// Each STORE value owns a pair of images: 296 + 2*id is the normal
 								// image and 297 + 2*id the highlighted one. For id 3 that gives
 								// 302 and 303.
-								int itemsToShow = (int)Store.SharedInstance.StoreBattingUnLockList [i] * 2;
-								if (gui.Button (895 - i * 55 + 5, 96f, 55f, 55f, (IMAGE_TYPE)(296 + itemsToShow),
-						    (IMAGE_TYPE)(!isSelectPowerUp ? (296 + itemsToShow) : (297 + itemsToShow)))) {
+								int imageOffset = (int)Store.SharedInstance.StoreBattingUnLockList [i] * 2;
+								if (gui.Button (895 - i * 55 + 5, 96f, 55f, 55f, (IMAGE_TYPE)(296 + imageOffset),
+						    (IMAGE_TYPE)(!isSelectPowerUp ? (296 + imageOffset) : (297 + imageOffset)))) {
 										if (isSelectPowerUp) {
 												isSelectPowerUp = false;
 												// The power is enabled before it is removed, because
@@ -36,11 +36,11 @@ public partial class InGamecontroller : MonoBehaviour
 						}
 				} else {
 						for (int i = 0, length = Store.SharedInstance.StoreBowlingUnLockList.Count; i < length; i++) {
-								int itemsToShow = (int)Store.SharedInstance.StoreBowlingUnLockList [i] * 2;
+								int imageOffset = (int)Store.SharedInstance.StoreBowlingUnLockList [i] * 2;
 								// The bowling list is handled the same way as the batting list
 								// above, with the same layout, image pairing and removal rules.
-								if (gui.Button (895 - i * 55 + 5, 96f, 55f, 55f, (IMAGE_TYPE)(296 + itemsToShow),
-						    (IMAGE_TYPE)(!isSelectPowerUp ? (296 + itemsToShow) : (297 + itemsToShow)))) {
+								if (gui.Button (895 - i * 55 + 5, 96f, 55f, 55f, (IMAGE_TYPE)(296 + imageOffset),
+						    (IMAGE_TYPE)(!isSelectPowerUp ? (296 + imageOffset) : (297 + imageOffset)))) {
 										if (isSelectPowerUp) {
 												isSelectPowerUp = false;
 												enableStorePower ((STORE)Store.SharedInstance.StoreBowlingUnLockList [i]);
