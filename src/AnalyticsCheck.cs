@@ -82,8 +82,8 @@ public class AnalyticsCheck : MonoBehaviour {
 	}
 	#region Analytics
 	string mAnalyticKey = "key=YOUR_ANALYTICS_KEY";
-	string mSessionURL = "http://analytics.example/jet/analyticsapi/1.0/sessionstart";
-	string mEventURL =  "http://analytics.example/jet/analyticsapi/1.0/events";
+	string mSessionURL = "https://analytics.example/jet/analyticsapi/1.0/sessionstart";
+	string mEventURL =  "https://analytics.example/jet/analyticsapi/1.0/events";
 
 	IEnumerator WaitForRequest(WWW www, WebRequestType webRequestType_, byte[]byteArraydata_,Dictionary<string,string> headers_, string uniqueId_, bool isOfflineRequest_ = false)
 	{
