@@ -48,6 +48,7 @@ public partial class InGamecontroller : MonoBehaviour
 				CurrentMatchRuns = 0;
 				PlayerPrefs.SetInt("FunModeCurrentMatchRunsSET", 0);
 				PlayerPrefs.SetInt("no_FunBallsPlayedSET", 0);
+				PlayerPrefs.SetInt(DataPrefix + "CoinsAdded", 0);
 
 				// The out flag lives under the current prefix for the normal group or IPL and
 				// under the W prefix otherwise, so this clears whichever key is in use.

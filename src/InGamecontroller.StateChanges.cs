@@ -571,10 +571,13 @@ public partial class InGamecontroller : MonoBehaviour
 				}
 
 				// A score that is not a new best still pays runs times the multiplier, without a
-				// bonus.
-				GameManager.SharedInstance.Total_Coins += CurrentMatchRuns * GameManager.SharedInstance.BatPowerMultiplier;
-				PlayerPrefs.SetInt ("Initial_coin", GameManager.SharedInstance.Total_Coins);
+				// bonus, unless CoinsAdded shows this go was paid before the game was closed.
+				if (PlayerPrefs.GetInt (DataPrefix + "CoinsAdded") == 0) {
+					GameManager.SharedInstance.Total_Coins += CurrentMatchRuns * GameManager.SharedInstance.BatPowerMultiplier;
+					PlayerPrefs.SetInt ("Initial_coin", GameManager.SharedInstance.Total_Coins);
+				}
 			}
+			PlayerPrefs.SetInt (DataPrefix + "CoinsAdded", 1);
 			// The game pauses with time scale 0 for the result screen.
 			GameManager.SharedInstance.setTimeScale (0);
 			isDisplayHud = false;		
